@@ -1,0 +1,32 @@
+namespace DRARENEX
+{
+    public class GMBEJJCBJHBLEDIKEKDLNINLLDEEOKLADLGF : IIDCIJIKJKLBKBOEFHHHLKDKLMGGLKCAHJEA
+    {
+        /// <summary>
+        /// Upper item count set once at construction; no check on zero or negative values.
+        /// </summary>
+        private int maxItemsCount;
+
+        public int GDAMCHDLGMKLCIJFLCIKBGPCGBMHNBNKACKC()
+        {
+            int count = this.maxItemsCount;
+            return count;
+        }
+
+        private void SetMaxItemsCount(int value)
+        {
+            this.maxItemsCount = value;
+        }
+
+        public GMBEJJCBJHBLEDIKEKDLNINLLDEEOKLADLGF(
+          Fennoro.Log.Data.LogValueTypeChangedKind kind,
+          KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG log,
+          KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD valueType,
+          int maxItemsCount)
+          : base(kind, log, valueType)
+        {
+            HIKHOFDCAAEGPINKMHKLFLEIDOIPBDFHGMGA.IMJEMHHPBDGJOOICBKEJELKPIAIPPCJKIAIN.GHHBMPLDFEGEKKFLBPABLFNKHMCAAJCBHCMH();
+            this.SetMaxItemsCount(maxItemsCount);
+        }
+    }
+}

@@ -1,0 +1,205 @@
+using System;
+using System.Threading;
+
+namespace DigitalIO
+{
+    public class PressureRegulator
+    {
+        private string _Name;		// display name
+        private float _Volts;
+        private int _MaxPressure;
+        private float _Coeff;           //Linear Coefficient for resistor readout value to Pressure
+
+        private const int AdcScale = 51;
+        private const float PressureCoeff = 10197.162f, TensiCoeff = 33.455257f;
+
+        // properties
+        public string Name
+        {
+            get { return _Name; }
+            private set { _Name = value; }
+        }
+        public float Volts
+        {
+            get { return _Volts; }
+            private set
+            {
+                // Equal values return early, so the coefficient is only recomputed when an input
+                // actually changes.
+                if (_Volts == value) return;
+                _Volts = value;
+                UpdateSensitivity();
+            }
+        }
+        public int MaxPressure
+        {
+            get { return _MaxPressure; }
+            private set
+            {
+                if (_MaxPressure == value) return;
+                _MaxPressure = value;
+                UpdateSensitivity();
+            }
+        }
+
+        // constructor
+        private PressureRegulator(string a, float b, int c)
+        {
+            Name = a;
+            // Volts is set before MaxPressure. Until MaxPressure is set, the coefficient is 0.
+            Volts = b;
+            MaxPressure = c;
+        }
+
+        private void UpdateSensitivity()
+        {
+            // Scale per raw unit. For PR-1, 15 * 0.068947576 / (0.06 * 51) ≈ 0.338. With Volts at
+            // 0 the result is infinite or NaN.
+            _Coeff = MaxPressure * 0.068947576f / (Volts * AdcScale);
+        }
+
+        public float ResistValueToPressure(float a)
+        {
+            return a * _Coeff;
+        }
+        public float ResistValueToPa(float a)
+        {
+            return a * PressureCoeff;
+        }
+        public float VoltsToPa(float a)
+        {
+            // The input is scaled by _Coeff first and then by PressureCoeff, so it expects a raw
+            // reading.
+            return ResistValueToPa(ResistValueToPressure(a));
+        }
+
+        public float ResistValueToTensi(float a)
+        {
+            return a * TensiCoeff;
+        }
+        public float VoltsToTensi(float a)
+        {
+            return ResistValueToTensi(ResistValueToPressure(a));
+        }
+
+        internal PressureRefs DigitalToPressure(float a, float b, bool c)
+        {
+            // d is the scaled pressure, and both the Tensi and Pa values are derived from it.
+            float d = ResistValueToPressure(b);
+            return new PressureRefs(a, b, d, ResistValueToTensi(d), ResistValueToPa(d), c);
+        }
+
+        /// <summary>
+        /// Each access builds a new instance, so callers never share one regulator object.
+        /// </summary>
+        public static PressureRegulator PR1
+        {
+            get { return new PressureRegulator("PR-1", 0.06f, 15); }
+        }
+
+        public static PressureRegulator PR2
+        {
+            get { return new PressureRegulator("PR-2", 0.1f, 10); }
+        }
+    }
+
+    //class to check the timing of an event,
+    internal class TimeRateChecker : IDisposable
+    {
+        public event EventHandler Started;
+        public event EventHandler Stopped;
+        public event EventHandler<float> Sampled;
+        private int _Freq;
+        private long id;
+        private bool go;
+        private ulong count;
+
+        public bool Running
+        {
+            get { return go; }
+        }
+
+        public TimeRateChecker()
+        {
+            _Freq = 1;
+            id = -1;
+        }
+
+        public void Toggle()
+        {
+            if (Running) { stop(); } else { start(); };
+        }
+
+        public void SetFrequency(int a)
+        {
+            if (go)
+            {
+                throw new InvalidOperationException("The frequency cannot be changed while the checker is running.");
+            }
+            _Freq = a;
+        }
+
+        public void start()
+        {
+            Thread.MemoryBarrier();
+            if (go)
+            {
+                return;
+            }
+            new Thread(dochecking) { IsBackground = true }.Start();
+            Started?.Invoke(this, EventArgs.Empty);
+            Thread.MemoryBarrier();
+        }
+
+        public void stop()
+        {
+            Thread.MemoryBarrier();
+            go = false;
+            // Setting id to -1 makes any tick threads still pending fail the id check.
+            id = -1;
+            count = 0;
+            Thread.MemoryBarrier();
+            Stopped?.Invoke(this, EventArgs.Empty);
+        }
+
+        private void sampled()
+        {
+            var handler = Sampled;
+            if (handler == null)
+            {
+                return;
+            }
+            // The sample time in seconds is count / _Freq, so the 10th sample at 4 Hz reports 2.5.
+            handler(this, (float)(count++) / _Freq);
+        }
+
+        public void Dispose()
+        {
+            go = false;
+        }
+
+        private void dochecking()
+        {
+            go = true;
+            id = DateTime.Now.Ticks;
+            var aid = id;
+            // The interval is 1000 / _Freq whole milliseconds, so 4 Hz gives 250 ms. A frequency
+            // of 0 throws, and anything above 1000 gives a zero interval.
+            var interval = new TimeSpan(0, 0, 0, 0, 1000 / _Freq);
+            var target = DateTime.Now + interval;
+            while (go)
+            {
+                Thread.Sleep(target - DateTime.Now);
+                // The target advances from the previous target, not from now, so lateness on one
+                // tick doesn't shift the later ones.
+                target += interval;
+                new Thread(delegate()
+                {
+                    // Every tick runs on its own thread. The id check drops ticks left over from
+                    // an earlier run after stop or restart.
+                    if (go && this.id == aid) { sampled(); }
+                }).Start();
+            }
+        }
+    }
+}

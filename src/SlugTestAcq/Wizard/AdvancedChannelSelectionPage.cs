@@ -1,0 +1,255 @@
+using System;
+using System.Drawing;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using SlugTestAcq.Acquisition;
+
+
+namespace SlugTestAcq.Wizard
+{
+    internal partial class AdvancedChannelSelectionPage : WizardPage
+    {
+        private RadioButton channel2RadioButton;
+        private RadioButton channel1RadioButton;
+        private GroupBox sampleRateGroupBox;
+        private RadioButton rate800kRadioButton;
+        private RadioButton rate400kRadioButton;
+        private RadioButton rate200kRadioButton;
+        private RadioButton rate100kRadioButton;
+        
+        private GroupBox channelsGroupBox;
+        private AcquisitionSettings settings;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public AdvancedChannelSelectionPage(AcquisitionSettings settings) : this()
+        {
+            SlugTestAcq.Runtime.Bootstrapper.Initialize();
+            this.settings = settings;
+            // Runs after this.settings is assigned, so the CheckedChanged handlers fired here
+            // write into the given settings. Checking 800K and channel 2 seeds Frequency with
+            // 800000 and Sensor with the channel 2 sensor, so CanContinue holds before the user
+            // touches anything.
+            rate800kRadioButton.Checked = channel2RadioButton.Checked = true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void ArrangeControls()
+        {
+            SuspendLayout();
+
+            channelsGroupBox.Location = new System.Drawing.Point(
+                GetLeftMargin(),
+                GetTopMargin());
+
+            channel1RadioButton.Size = channel1RadioButton.PreferredSize;
+            channel2RadioButton.Size = channel2RadioButton.PreferredSize;
+
+            channel1RadioButton.Location = new System.Drawing.Point(8, channelsGroupBox.DisplayRectangle.Top);
+            channel2RadioButton.Location = new System.Drawing.Point(channel1RadioButton.Right + 8, channel1RadioButton.Top);
+            // Each group is sized to its last button plus an 8-pixel margin, so a longer label
+            // widens the box rather than clipping.
+            channelsGroupBox.ClientSize = new System.Drawing.Size(channel2RadioButton.Right + 8, channel2RadioButton.Bottom + 8);
+
+            // The rate group starts 8 pixels right of the channel group, so its position depends
+            // on the channel group's size set above.
+            sampleRateGroupBox.Location = new System.Drawing.Point(
+                channelsGroupBox.Right + 8,
+                GetTopMargin());
+
+            rate100kRadioButton.Size = rate100kRadioButton.PreferredSize;
+            rate200kRadioButton.Size = rate200kRadioButton.PreferredSize;
+            rate400kRadioButton.Size = rate400kRadioButton.PreferredSize;
+            rate800kRadioButton.Size = rate800kRadioButton.PreferredSize;
+
+            rate100kRadioButton.Location = new System.Drawing.Point(8, sampleRateGroupBox.DisplayRectangle.Top);
+            rate200kRadioButton.Location = new System.Drawing.Point(rate100kRadioButton.Right + 8, rate100kRadioButton.Top);
+            rate400kRadioButton.Location = new System.Drawing.Point(rate200kRadioButton.Right + 8, rate200kRadioButton.Top);
+            rate800kRadioButton.Location = new System.Drawing.Point(rate400kRadioButton.Right + 8, rate400kRadioButton.Top);
+            sampleRateGroupBox.ClientSize = new System.Drawing.Size(rate800kRadioButton.Right + 8, rate800kRadioButton.Bottom + 8);
+
+            SetContentWidth(sampleRateGroupBox.Right + 8);
+            // The height is measured from the top margin, not from zero.
+            SetContentHeight(sampleRateGroupBox.Bottom - GetTopMargin());
+
+            ResumeLayout();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void InitializeComponent()
+        {
+            this.channelsGroupBox = new System.Windows.Forms.GroupBox();
+            this.channel2RadioButton = new System.Windows.Forms.RadioButton();
+            this.channel1RadioButton = new System.Windows.Forms.RadioButton();
+            this.sampleRateGroupBox = new System.Windows.Forms.GroupBox();
+            this.rate800kRadioButton = new System.Windows.Forms.RadioButton();
+            this.rate400kRadioButton = new System.Windows.Forms.RadioButton();
+            this.rate200kRadioButton = new System.Windows.Forms.RadioButton();
+            this.rate100kRadioButton = new System.Windows.Forms.RadioButton();
+            
+            this.channelsGroupBox.SuspendLayout();
+            this.sampleRateGroupBox.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // groupBox2
+            // 
+            this.channelsGroupBox.Controls.Add(this.channel2RadioButton);
+            this.channelsGroupBox.Controls.Add(this.channel1RadioButton);
+            this.channelsGroupBox.Font = new System.Drawing.Font("Microsoft Sans Serif", 11.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.channelsGroupBox.Location = new System.Drawing.Point(0, 0);
+            this.channelsGroupBox.Name = "groupBox2";
+            this.channelsGroupBox.Size = new System.Drawing.Size(78, 100);
+            this.channelsGroupBox.TabIndex = 0;
+            this.channelsGroupBox.TabStop = false;
+            this.channelsGroupBox.Text = "Channels";
+            // 
+            // _c1
+            // 
+            this.channel2RadioButton.AutoSize = true;
+            this.channel2RadioButton.Location = new System.Drawing.Point(6, 61);
+            this.channel2RadioButton.Name = "_c1";
+            this.channel2RadioButton.Size = new System.Drawing.Size(69, 22);
+            this.channel2RadioButton.TabIndex = 1;
+            this.channel2RadioButton.Tag = "2";
+            this.channel2RadioButton.Text = "&2 );";
+            this.channel2RadioButton.UseVisualStyleBackColor = true;
+            this.channel2RadioButton.CheckedChanged += new System.EventHandler(this.ChannelRadioButton_CheckedChanged);
+            // 
+            // _c0
+            // 
+            this.channel1RadioButton.AutoSize = true;
+            this.channel1RadioButton.Location = new System.Drawing.Point(6, 38);
+            this.channel1RadioButton.Name = "_c0";
+            this.channel1RadioButton.Size = new System.Drawing.Size(69, 22);
+            this.channel1RadioButton.TabIndex = 0;
+            this.channel1RadioButton.Tag = "1";
+            this.channel1RadioButton.Text = "&1 );";
+            this.channel1RadioButton.UseVisualStyleBackColor = true;
+            this.channel1RadioButton.CheckedChanged += new System.EventHandler(this.ChannelRadioButton_CheckedChanged);
+            // 
+            // groupBox1
+            // 
+            this.sampleRateGroupBox.Controls.Add(this.rate800kRadioButton);
+            this.sampleRateGroupBox.Controls.Add(this.rate400kRadioButton);
+            this.sampleRateGroupBox.Controls.Add(this.rate200kRadioButton);
+            this.sampleRateGroupBox.Controls.Add(this.rate100kRadioButton);
+            this.sampleRateGroupBox.Font = new System.Drawing.Font("Microsoft Sans Serif", 11.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.sampleRateGroupBox.Location = new System.Drawing.Point(84, 3);
+            this.sampleRateGroupBox.Name = "groupBox1";
+            this.sampleRateGroupBox.Size = new System.Drawing.Size(78, 100);
+            this.sampleRateGroupBox.TabIndex = 1;
+            this.sampleRateGroupBox.TabStop = false;
+            this.sampleRateGroupBox.Text = "Sample rate";
+            // 
+            // radioButton5
+            // 
+            this.rate800kRadioButton.AutoSize = true;
+            this.rate800kRadioButton.Location = new System.Drawing.Point(6, 77);
+            this.rate800kRadioButton.Name = "radioButton5";
+            this.rate800kRadioButton.Size = new System.Drawing.Size(65, 22);
+            this.rate800kRadioButton.TabIndex = 3;
+            this.rate800kRadioButton.Tag = "800000";
+            this.rate800kRadioButton.Text = "&800K";
+            this.rate800kRadioButton.UseVisualStyleBackColor = true;
+            this.rate800kRadioButton.CheckedChanged += new System.EventHandler(this.SampleRateRadioButton_CheckedChanged);
+            // 
+            // radioButton4
+            // 
+            this.rate400kRadioButton.AutoSize = true;
+            this.rate400kRadioButton.Location = new System.Drawing.Point(12, 58);
+            this.rate400kRadioButton.Name = "radioButton4";
+            this.rate400kRadioButton.Size = new System.Drawing.Size(57, 22);
+            this.rate400kRadioButton.TabIndex = 2;
+            this.rate400kRadioButton.Tag = "400000";
+            this.rate400kRadioButton.Text = "&400K";
+            this.rate400kRadioButton.UseVisualStyleBackColor = true;
+            this.rate400kRadioButton.CheckedChanged += new System.EventHandler(this.SampleRateRadioButton_CheckedChanged);
+            // 
+            // radioButton3
+            // 
+            this.rate200kRadioButton.AutoSize = true;
+            this.rate200kRadioButton.Location = new System.Drawing.Point(6, 42);
+            this.rate200kRadioButton.Name = "radioButton3";
+            this.rate200kRadioButton.Size = new System.Drawing.Size(57, 22);
+            this.rate200kRadioButton.TabIndex = 1;
+            this.rate200kRadioButton.Tag = "200000";
+            this.rate200kRadioButton.Text = "&200K";
+            this.rate200kRadioButton.UseVisualStyleBackColor = true;
+            this.rate200kRadioButton.CheckedChanged += new System.EventHandler(this.SampleRateRadioButton_CheckedChanged);
+            // 
+            // radioButton1
+            // 
+            this.rate100kRadioButton.AutoSize = true;
+            this.rate100kRadioButton.Location = new System.Drawing.Point(6, 19);
+            this.rate100kRadioButton.Name = "radioButton1";
+            this.rate100kRadioButton.Size = new System.Drawing.Size(57, 22);
+            this.rate100kRadioButton.TabIndex = 0;
+            this.rate100kRadioButton.Tag = "100000";
+            this.rate100kRadioButton.Text = "&100K";
+            this.rate100kRadioButton.UseVisualStyleBackColor = true;
+            this.rate100kRadioButton.CheckedChanged += new System.EventHandler(this.SampleRateRadioButton_CheckedChanged);
+            // 
+            // AdvancedChannelSelectionPage
+            // 
+            this.Controls.Add(this.sampleRateGroupBox);
+            this.Controls.Add(this.channelsGroupBox);
+            this.Name = "AdvancedChannelSelectionPage";
+            this.Size = new System.Drawing.Size(219, 150);
+            this.channelsGroupBox.ResumeLayout(false);
+            this.channelsGroupBox.PerformLayout();
+            this.sampleRateGroupBox.ResumeLayout(false);
+            this.sampleRateGroupBox.PerformLayout();
+            this.ResumeLayout(false);
+
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void SampleRateRadioButton_CheckedChanged(object sender, EventArgs e)
+        {
+            RadioButton radioButton = sender as RadioButton;
+            // Switching options raises CheckedChanged on both the old and the new button, so only
+            // the newly checked one may write the setting.
+            if (!radioButton.Checked)
+            {
+                return;
+            }
+
+            // The Tag holds the rate in samples per second as digits, so "400000" becomes
+            // Frequency 400000. A Tag that is not an integer throws here.
+            settings.Frequency = int.Parse(radioButton.Tag.ToString());
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void ChannelRadioButton_CheckedChanged(object sender, EventArgs e)
+        {
+            RadioButton radioButton = sender as RadioButton;
+            if (!radioButton.Checked)
+            {
+                return;
+            }
+
+            // Tag "1" or "2" picks the sensor. Any other tag leaves Sensor unchanged.
+            switch (radioButton.Tag.ToString())
+            {
+                case "1":
+                    settings.Sensor = SensorFactory.CreateChannel1Sensor();
+                    break;
+                case "2":
+                    settings.Sensor = SensorFactory.CreateChannel2Sensor();
+                    break;
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal override void Shown()
+        {
+            channelsGroupBox.Focus();
+            base.Shown();
+        }
+
+        public override bool CanContinue
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return settings.Sensor != null && settings.Frequency > 0; }
+        }
+    }
+}
