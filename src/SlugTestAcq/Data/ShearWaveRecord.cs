@@ -1,7 +1,3 @@
-using System;
-using System.IO.Compression;
-using System.Numerics;
-
 using Fennoro.Log.Data.Seismic.ShearWave;
 
 namespace SlugTestAcq.Data {
@@ -11,7 +7,7 @@ namespace SlugTestAcq.Data {
 
         private float[] samples;
 
-        private StrikeModel.Strike strike;
+        private ShearWaveStrike strike;
 
         public int Index
         {
@@ -29,7 +25,7 @@ namespace SlugTestAcq.Data {
             set { samples = value; }
         }
 
-        public StrikeModel.Strike Strike
+        public ShearWaveStrike Strike
         {
             get { return strike; }
             set { strike = value; }

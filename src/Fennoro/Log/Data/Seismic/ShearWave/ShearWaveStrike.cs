@@ -1,0 +1,22 @@
+using System.Collections.Generic;
+
+namespace Fennoro.Log.Data.Seismic.ShearWave
+{
+	/// <summary>
+	/// One strike of a shear-wave log, as the AcqLib serializers read it: depth in feet and one
+	/// list of samples per channel.
+	/// The code only takes the direction's first letter and prints the gain, so Direction is the
+	/// direction's name and Gain a plain integer.
+	/// </summary>
+	public class ShearWaveStrike
+	{
+		public float Depth { get; set; }
+		public string Direction { get; set; }
+		public int Gain { get; set; }
+		public int SampleRate { get; set; }
+		public int PretriggerTime { get; set; }
+		public int LogTime { get; set; }
+		public List<float>[] RawData { get; set; }
+		public ShearWaveLog ParentLog { get; set; }
+	}
+}
