@@ -1,4 +1,6 @@
 using System;
+using DataLog = Fennoro.Log.Data.Log_base;
+using ValueTypeChangedEventArgs = DRARENEX.LogValueTypeChangedEventArgs;
 
 namespace SlugTestAcq
 {
@@ -33,7 +35,7 @@ namespace SlugTestAcq
                     primarySource.Log = value;
                     // The secondary source follows whatever secondary log the new log carries at
                     // assignment time.
-                    secondarySource.Log = value.GetSecondaryLog();
+                    secondarySource.Log = value.GetCurrentSecondaryLog();
                     value.SecondaryLogChanged += HandleSecondaryLogChanged;
                 }
                 else
@@ -53,7 +55,7 @@ namespace SlugTestAcq
         {
             // Re-reads the secondary log so the secondary source moves its sensor subscriptions to
             // the current one.
-            secondarySource.Log = Log.GetSecondaryLog();
+            secondarySource.Log = Log.GetCurrentSecondaryLog();
         }
         void HandlePrimaryValueTypeChanged(object sender, ValueTypeChangedEventArgs e)
         {

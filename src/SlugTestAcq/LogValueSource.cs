@@ -1,6 +1,9 @@
 using System;
 using System.Linq;
 using System.Collections.Generic;
+using Sensor = DRARENEX.IDataRowsConnector;
+using DataLog = Fennoro.Log.Data.Log_base;
+using ValueTypeChangedEventArgs = DRARENEX.LogValueTypeChangedEventArgs;
 
 namespace SlugTestAcq
 {
