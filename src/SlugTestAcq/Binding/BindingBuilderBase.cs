@@ -1,0 +1,56 @@
+using System;
+
+namespace SlugTestAcq.Binding
+{
+    /// <summary>
+    /// Options a builder is created with; none of the current bindings reads any.
+    /// </summary>
+    public class BindingOptions
+    {
+    }
+
+    /// <summary>
+    /// What a builder returns once its binding is made (a converter from TSrc to TDst would be
+    /// added here; the current callers add none).
+    /// </summary>
+    public interface IConvertingBindingBuilder<TOwner, TSrc, TDst>
+    {
+    }
+
+    public interface IFourSourceBindingBuilder<TOwner, TIn1, TIn2, TIn3, TIn4, TDst>
+    {
+        IFourSourceBindingBuilder<TOwner, TIn1, TIn2, TIn3, TIn4, TDst> WithUpdateCondition(Func<TIn1, TIn2, TIn3, TIn4, bool> predicate);
+
+        IConvertingBindingBuilder<TOwner, TDst, TDst> WithFunc(Func<TIn1, TIn2, TIn3, TIn4, TDst> func);
+    }
+
+    /// <summary>
+    /// Base of the builders that bind sources to one target of an owner. The owner and options
+    /// are taken as the callers pass them; nothing reads them (the sources' events keep a binding
+    /// alive).
+    /// </summary>
+    public abstract class BindingBuilderBase<TOwner, TDst> : IConvertingBindingBuilder<TOwner, TDst, TDst>
+    {
+        private readonly IValueTarget<TDst> target;
+
+        protected BindingBuilderBase(TOwner owner, IValueTarget<TDst> target, BindingOptions options)
+        {
+            if (target == null)
+            {
+                throw new ArgumentNullException("target");
+            }
+
+            this.target = target;
+        }
+
+        /// <summary>
+        /// Connects the value to the target, which receives it at once; the builder then goes on
+        /// as the converting builder.
+        /// </summary>
+        protected IConvertingBindingBuilder<TOwner, TDst, TDst> CreateBinding<TIn1, TIn2, TIn3, TIn4>(FourSourceFuncValue<TIn1, TIn2, TIn3, TIn4, TDst> value)
+        {
+            value.Bind(target);
+            return this;
+        }
+    }
+}

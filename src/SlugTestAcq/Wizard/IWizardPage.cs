@@ -1,0 +1,5 @@
+namespace SlugTestAcq.Wizard {
+    public interface IWizardPage {
+        object Data { get; }
+    }
+}
