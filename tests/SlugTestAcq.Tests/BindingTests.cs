@@ -45,10 +45,17 @@ public class BindingTests
 	static int Sum(int a, int b, int c, int d) { return a + b + c + d; }
 
 	// Counts the node's changes in changes[0] without reading its value.
-	static PropertyValueNode NameNode(Holder holder, int[] changes)
+	// The owner of a node calls UpdateParent once it has replaced the object holding the parent.
+	sealed class Node : PropertyValueNode
+	{
+		public Node(MemberExpression e) : base(e) { }
+		public void Refresh() { UpdateParent(); }
+	}
+
+	static Node NameNode(Holder holder, int[] changes)
 	{
 		Expression<Func<string>> e = () => holder.Current.Name;
-		var node = new PropertyValueNode((MemberExpression)e.Body);
+		var node = new Node((MemberExpression)e.Body);
 		node.ValueChanged += (o, a) => changes[0]++;
 		return node;
 	}

@@ -35,11 +35,6 @@ namespace SlugTestAcq.Binding
 
         protected BindingBuilderBase(TOwner owner, IValueTarget<TDst> target, BindingOptions options)
         {
-            if (target == null)
-            {
-                throw new ArgumentNullException("target");
-            }
-
             this.target = target;
         }
 

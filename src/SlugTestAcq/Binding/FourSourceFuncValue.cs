@@ -19,11 +19,6 @@ namespace SlugTestAcq.Binding
 
         public FourSourceFuncValue(Func<TIn1, TIn2, TIn3, TIn4, TDst> func, Func<TIn1, TIn2, TIn3, TIn4, bool> condition, IValueSource<TIn1> source1, IValueSource<TIn2> source2, IValueSource<TIn3> source3, IValueSource<TIn4> source4)
         {
-            if (func == null || source1 == null || source2 == null || source3 == null || source4 == null)
-            {
-                throw new ArgumentNullException();
-            }
-
             this.func = func;
             this.condition = condition;
             this.source1 = source1;
@@ -34,16 +29,6 @@ namespace SlugTestAcq.Binding
 
         public void Bind(IValueTarget<TDst> valueTarget)
         {
-            if (valueTarget == null)
-            {
-                throw new ArgumentNullException("valueTarget");
-            }
-
-            if (target != null)
-            {
-                throw new InvalidOperationException("The value is already bound.");
-            }
-
             target = valueTarget;
             source1.ValueChanged += OnSourceChanged;
             source2.ValueChanged += OnSourceChanged;

@@ -9,7 +9,7 @@ namespace SlugTestAcq.Binding
     /// A field or property read by reflection from its parent, the object that the member
     /// expression's inner expression evaluates to (none for a static member). There is a value
     /// while the parent is not null. A parent that raises PropertyChanged for the member (or for
-    /// all members) marks the value dirty and raises ValueChanged; Refresh re-evaluates the parent
+    /// all members) marks the value dirty and raises ValueChanged; UpdateParent re-evaluates the parent
     /// after the object holding it has been replaced. Dispose stops listening to the parent.
     /// </summary>
     public abstract class MemberNode
@@ -41,11 +41,6 @@ namespace SlugTestAcq.Binding
         public event EventHandler ValueChanged;
 
         public bool HasValue { get; private set; }
-
-        public void Refresh()
-        {
-            UpdateParent();
-        }
 
         public void Dispose()
         {
