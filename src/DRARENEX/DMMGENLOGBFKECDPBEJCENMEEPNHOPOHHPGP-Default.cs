@@ -5,6 +5,7 @@ namespace DRARENEX
     using global::System.Collections.Generic;
     using global::System.Linq;
     using global::System.Runtime.CompilerServices;
+    using DCFBNEJIFNONJBPMJDMMBBHIMNJJJAOCBHLE = global::Fennoro.Data.Services.LogValueTypeRegistry;
 
     public partial class DMMGENLOGBFKECDPBEJCENMEEPNHOPOHHPGP : DEHBCOCNJINCGNAKKGHKKOAENOECCIFPBGJB
     {
@@ -351,7 +352,7 @@ namespace DRARENEX
             {
                 // Registration follows the dictionary's enumeration order. No order between
                 // registered columns is guaranteed here beyond what that enumeration gives.
-                columnRegistry.CLGEGEKKHKADPMGJECJMMPJEKEHLCCFIECGA(info);
+                columnRegistry.Add(info);
             }
         }
     }

@@ -1,6 +1,6 @@
 namespace DRARENEX
 {
-    public class GMBEJJCBJHBLEDIKEKDLNINLLDEEOKLADLGF : IIDCIJIKJKLBKBOEFHHHLKDKLMGGLKCAHJEA
+    public class GMBEJJCBJHBLEDIKEKDLNINLLDEEOKLADLGF : Fennoro.Data.Services.LogValueTypeChangedEventArgs
     {
         /// <summary>
         /// Upper item count set once at construction; no check on zero or negative values.
@@ -20,7 +20,7 @@ namespace DRARENEX
 
         public GMBEJJCBJHBLEDIKEKDLNINLLDEEOKLADLGF(
           Fennoro.Log.Data.LogValueTypeChangedKind kind,
-          KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG log,
+          Fennoro.Log.Data.LogInstance log,
           KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD valueType,
           int maxItemsCount)
           : base(kind, log, valueType)

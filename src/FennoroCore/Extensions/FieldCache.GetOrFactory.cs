@@ -1,21 +1,14 @@
 using System.Collections.Generic;
 using System.Linq;
-using FennoroCore;
-using FennoroCore.Extensions;
-using Fennoro.Extensions;
-using Fennoro.Log;
-using FennoroAcq.Log;
+using IColumn = DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD;
+using IUnitConverter = DRARENEX.HEMFEJDLHOEKNOKPKEKGBHGCCFBPEIOLGDKJ;
+using IUnitProvider = DRARENEX.EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC;
 using Fennoro.Log.Data;
-using Fennoro.Log.Interfaces;
+using IUnitData = DRARENEX.CCDMAEMPNDBBJOMJOOKKCBKPLMOMALNCHFIB;
 using System.Runtime.CompilerServices;
-using Fennoro.System;
-using Fennoro.System.Extensions;
-using Fennoro.Units;
+using ColumnValueType = DRARENEX.FHEENEDKHDLMGNDJNDHJFNEICFDOCGFHMIPJ;
+using ILog = Fennoro.Log.Data.LogType;
 using System;
-using Fennoro.Units.Converters;
-using Fennoro.View;
-using Fennoro.View.Expressions;
-using Fennoro.View.Operations;
 
 namespace FennoroCore.Extensions
 {

@@ -1,0 +1,16 @@
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+
+namespace ADDPCNAGLKJJJPHMONJECLGPFAOLEMMLKJFM
+{
+    internal static class CLONDNKGCJIPBFJGGGIEMJGDMLBFGDEGDOLO
+    {
+        /// <summary>
+        /// A read-only copy: later changes to the dictionary do not show through.
+        /// </summary>
+        public static IReadOnlyDictionary<TKey, TValue> LCCPFCMCIMIMEHAHENAKFNOMLPDNHMDGGLFP<TKey, TValue>(Dictionary<TKey, TValue> dictionary)
+        {
+            return new ReadOnlyDictionary<TKey, TValue>(new Dictionary<TKey, TValue>(dictionary));
+        }
+    }
+}
