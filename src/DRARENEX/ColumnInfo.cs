@@ -119,6 +119,11 @@ namespace DRARENEX
             return converterFactory(this);
         }
 
+        public override double GetNativeValue(FFIMPGLJCPKHMEBEGCLKALDAOIKGILEDKCDL record)
+        {
+            return record[columnType];
+        }
+
         public FHEENEDKHDLMGNDJNDHJFNEICFDOCGFHMIPJ AIHLJNCJEOEBGEDDGGPEDDFDNAPOOLAOJGFN(ColumnType type, ColumnTypeRel rel, string name)
         {
             return new BGLLPNEHKGIOLHGBDFHOEKAHAJOINMDCOFHG(type, this, rel, name, null, converterFactory);

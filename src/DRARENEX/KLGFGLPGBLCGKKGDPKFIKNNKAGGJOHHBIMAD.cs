@@ -114,7 +114,7 @@ namespace DRARENEX
                     num /= this.conversionFactor;
                 // Rounds to the digits of the native default unit, not the current unit, since the
                 // result is stored natively.
-                int digits = ODPFECJPCDDFOGKHFPABFDGFAKEODOLFFKBG.EDKPFBKFHAFNADMFGNFMHHBPMHBMPKFHKDFK(this.ValueType, this.ValueType.GetDefaultUnit(this.NativeUnitSystem));
+                int digits = FennoroCore.Extensions.ValueTypeExtVtx.GetPrecision(this.ValueType, this.ValueType.GetDefaultUnit(this.NativeUnitSystem));
                 // A negative digit count means no rounding.
                 if (digits >= 0)
                     num = Math.Round(num, digits);
@@ -155,7 +155,7 @@ namespace DRARENEX
             this.needsConversion = !ReferenceEquals(this.CurrentUnit, defaultUnit);
             if (this.needsConversion)
                 this.conversionFactor = defaultUnit.PCFCDNCLKIDDMIBMMHMOOMAFBFJANJBMBDBD(this.CurrentUnit);
-            this.decimals = ODPFECJPCDDFOGKHFPABFDGFAKEODOLFFKBG.EDKPFBKFHAFNADMFGNFMHHBPMHBMPKFHKDFK(this.ValueType, this.CurrentUnit);
+            this.decimals = FennoroCore.Extensions.ValueTypeExtVtx.GetPrecision(this.ValueType, this.CurrentUnit);
             // Cleared last so a throw above leaves the cache dirty and it is rebuilt next time.
             this.isDirty = false;
         }

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Security;
 using System;
+using KHBBMEELJJBKKGGGACMJJOIDGCOPNDLKEPFP = DeviceModel.Core.NamedUnitEventArgs;
 
 
 namespace DRARENEX

@@ -10,6 +10,13 @@ namespace DRARENEX
     public abstract class EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC
     {
         public abstract UnitType UnitType { get; }
+
+        public abstract string Symbol { get; }
+
+        /// <summary>
+        /// The factor that turns a value in this unit into one in target.
+        /// </summary>
+        public abstract double PCFCDNCLKIDDMIBMMHMOOMAFBFJANJBMBDBD(EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC target);
     }
 
     /// <summary>
@@ -23,8 +30,8 @@ namespace DRARENEX
     }
 
     /// <summary>
-    /// The unit catalogue, by symbol. This source defines no unit, so whoever defines units lists
-    /// them here.
+    /// The unit catalogue, by symbol (column unit labels are looked up in it too). This source
+    /// defines no unit, so whoever defines units lists them here.
     /// </summary>
     public static class BFJMHJDNIFEDNJIBOJGLLGKLIHKLAGMLBIBE
     {
@@ -58,6 +65,11 @@ namespace DRARENEX
         public abstract HEMFEJDLHOEKNOKPKEKGBHGCCFBPEIOLGDKJ GetConverter();
 
         /// <summary>
+        /// The value of this value type in a record, in the native unit.
+        /// </summary>
+        public abstract double GetNativeValue(FFIMPGLJCPKHMEBEGCLKALDAOIKGILEDKCDL record);
+
+        /// <summary>
         /// A log has this value type when its log type has it among its columns.
         /// </summary>
         public bool IsAvailableForLog(IAcquisitionLog log)
@@ -67,18 +79,48 @@ namespace DRARENEX
     }
 
     /// <summary>
-    /// Converts the values of one value type between its native unit and a chosen unit.
+    /// Converts the values of one value type between its native unit and a chosen unit. The two
+    /// properties are declared here itself: the converter looks their getters up on this type.
     /// </summary>
     public interface HEMFEJDLHOEKNOKPKEKGBHGCCFBPEIOLGDKJ
     {
+        UnitSystem NativeUnitSystem { get; set; }
+
         EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC CurrentUnit { get; set; }
+
+        KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD ValueType { get; }
+
+        double ConvertFromNative(double value);
+
+        string FormatConvertedValue(double value, System.IFormatProvider provider);
     }
 
     /// <summary>
-    /// The general part of a log type.
+    /// Formats a number with a given count of decimals.
+    /// </summary>
+    public interface OEAEJDAPFEHFIHACLJFEFPBHADFKCNHHFFHN
+    {
+        string HDJOHALKNMNFINBKPNIEENKIMKAJPCAIPONC(double value, int digits, System.IFormatProvider fp);
+    }
+
+    /// <summary>
+    /// A record of a log: its log type and the native value of each of its columns.
+    /// </summary>
+    public interface FFIMPGLJCPKHMEBEGCLKALDAOIKGILEDKCDL
+    {
+        LogType LogType { get; }
+
+        double this[ColumnType column] { get; }
+    }
+
+    /// <summary>
+    /// The general part of a log type; it also is the source a converter takes its native unit
+    /// system from.
     /// </summary>
     public interface IHCAOJBIEDDAAJCIJOOJFBHNGPNMPLMNKLOP
     {
+        UnitSystem ILFJJIHEPPGMOEPINGHFNECPDMAGDCCIKILN();
+
         ColumnType GetXAxisGeneral();
 
         ColumnType GetColumnType();

@@ -1,4 +1,6 @@
-// Test doubles for what a caller hands in to the library: units, log types, logs, value types.
+// Test doubles for what a caller hands in to the library: units, log types, logs, value types,
+// records, the settings store and the custom units.
+using System;
 using System.Collections.Generic;
 using DRARENEX;
 using Fennoro.Log.Data;
@@ -9,12 +11,18 @@ using Vt = DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD;
 class TUnit : Unit
 {
 	public UnitType Type;
+	public double Scale = 1;
+	public string Sym = "";
 	public override UnitType UnitType => Type;
+	public override string Symbol => Sym;
+	public override double PCFCDNCLKIDDMIBMMHMOOMAFBFJANJBMBDBD(Unit target) => Scale / ((TUnit)target).Scale;
 }
 
 class TGeneral : IHCAOJBIEDDAAJCIJOOJFBHNGPNMPLMNKLOP
 {
 	public ColumnType X;
+	public UnitSystem System;
+	public UnitSystem ILFJJIHEPPGMOEPINGHFNECPDMAGDCCIKILN() => System;
 	public ColumnType GetXAxisGeneral() => X;
 	public ColumnType GetColumnType() => X;
 }
@@ -81,5 +89,32 @@ class TMeasured : Vt
 	public override IDictionary<Unit, CCDMAEMPNDBBJOMJOOKKCBKPLMOMALNCHFIB> UnitParams => Params;
 	public override string SortKey => Key;
 	public override Unit GetDefaultUnit(UnitSystem system) => system == UnitSystem.Imperial ? Imperial : Metric;
-	public override HEMFEJDLHOEKNOKPKEKGBHGCCFBPEIOLGDKJ GetConverter() => null;
+	public override HEMFEJDLHOEKNOKPKEKGBHGCCFBPEIOLGDKJ GetConverter() => new KLGFGLPGBLCGKKGDPKFIKNNKAGGJOHHBIMAD(this, new FCPAPBCDOGBHDNGJLNHNJGGBGJIKHMLMLKNH());
+	public override double GetNativeValue(FFIMPGLJCPKHMEBEGCLKALDAOIKGILEDKCDL record) => double.NaN;
+}
+
+class TRecord : FFIMPGLJCPKHMEBEGCLKALDAOIKGILEDKCDL
+{
+	public LogType Type;
+	public Dictionary<ColumnType, double> Values = new Dictionary<ColumnType, double>();
+	public LogType LogType => Type;
+	public double this[ColumnType column] => Values[column];
+}
+
+class TStore : IUnitSettingsCore
+{
+	public int Saves;
+	public UnitSystem? DefaultUnitType { get; set; }
+	public IDictionary<string, string> CustomUnits { get; set; }
+	public void Save() => Saves++;
+}
+
+// Custom units of a quantity are those under the key of its value type.
+class TCustomUnits : Dictionary<string, Unit>, AJGJNIEBCJGPFNCJBDAHABMDBOFNAJHCBGMA
+{
+	public bool TryGetValue(FIFMECHFLOKBKGDHBGNBKGDIKEBELPOFNOIF quantity, out Unit unit) => TryGetValue(((Vt)quantity).ValueTypeKey, out unit);
+	public event EventHandler Cleared;
+	public event EventHandler<DeviceModel.Core.NamedUnitEventArgs> EntryChanged;
+	public void Set(string name, Unit unit) { this[name] = unit; EntryChanged?.Invoke(this, new DeviceModel.Core.NamedUnitEventArgs(name, unit)); }
+	public void ClearAll() { Clear(); Cleared?.Invoke(this, EventArgs.Empty); }
 }

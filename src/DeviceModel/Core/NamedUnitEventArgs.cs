@@ -1,3 +1,4 @@
+using Unit = DRARENEX.EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC;
 namespace DeviceModel.Core
 {
     /// <summary>

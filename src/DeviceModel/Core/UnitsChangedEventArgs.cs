@@ -1,3 +1,6 @@
+using Unit = DRARENEX.EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC;
+using Quantity = DRARENEX.FIFMECHFLOKBKGDHBGNBKGDIKEBELPOFNOIF;
+using UnitSettings = DRARENEX.UnitSettings;
 namespace DeviceModel.Core
 {
     /// <summary>

@@ -1,0 +1,62 @@
+using Fennoro.Log.Data;
+using System;
+using System.Collections.Generic;
+
+namespace DRARENEX
+{
+    /// <summary>
+    /// The settings store behind UnitSettings: the saved default system and custom units by symbol.
+    /// </summary>
+    public interface IUnitSettingsCore
+    {
+        UnitSystem? DefaultUnitType { get; set; }
+
+        IDictionary<string, string> CustomUnits { get; set; }
+
+        void Save();
+    }
+
+    /// <summary>
+    /// The custom units, by name, which also gives the custom unit of a quantity; it tells when
+    /// it is cleared and when an entry changes.
+    /// </summary>
+    public interface AJGJNIEBCJGPFNCJBDAHABMDBOFNAJHCBGMA : IDictionary<string, EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC>
+    {
+        bool TryGetValue(FIFMECHFLOKBKGDHBGNBKGDIKEBELPOFNOIF quantity, out EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC unit);
+
+        event EventHandler Cleared;
+
+        event EventHandler<DeviceModel.Core.NamedUnitEventArgs> EntryChanged;
+    }
+
+    /// <summary>
+    /// Gives the unit to show a quantity in.
+    /// </summary>
+    public interface HBJBDBOGFMLIIPFEBPLEHBKMOFBKGMGJHCDI
+    {
+        EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC GetUnit(FIFMECHFLOKBKGDHBGNBKGDIKEBELPOFNOIF quantity);
+    }
+
+    /// <summary>
+    /// Base of the application's settings classes; the code uses none of its members.
+    /// </summary>
+    public abstract class FennoroAppSettingsBase
+    {
+    }
+}
+
+namespace KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE
+{
+    using System.Linq.Expressions;
+
+    internal static class DFDHCHFBEICJNEAPPMBAMKBFKIAIOANKAAPG
+    {
+        /// <summary>
+        /// The name of the member that the expression reads.
+        /// </summary>
+        public static string IIFBDJNEAOBENLOANCNJIMEKBMPGNIHJGPMM<T, TProp>(Expression<System.Func<T, TProp>> expression)
+        {
+            return ((MemberExpression)expression.Body).Member.Name;
+        }
+    }
+}
