@@ -1,0 +1,128 @@
+using Fennoro.Log.Data;
+using FennoroCore.Extensions;
+using System.Collections.Generic;
+
+namespace DRARENEX
+{
+    /// <summary>
+    /// A unit of measure. The caller defines the units; they are compared by reference.
+    /// </summary>
+    public abstract class EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC
+    {
+        public abstract UnitType UnitType { get; }
+
+        public abstract string Symbol { get; }
+
+        /// <summary>
+        /// The factor that turns a value in this unit into one in target.
+        /// </summary>
+        public abstract double PCFCDNCLKIDDMIBMMHMOOMAFBFJANJBMBDBD(EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC target);
+    }
+
+    /// <summary>
+    /// A quantity: something measured in the units of one unit type, with a default unit per system.
+    /// </summary>
+    public interface FIFMECHFLOKBKGDHBGNBKGDIKEBELPOFNOIF
+    {
+        UnitType UnitType { get; }
+
+        EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC GetDefaultUnit(UnitSystem system);
+    }
+
+    /// <summary>
+    /// The unit catalogue, by symbol (column unit labels are looked up in it too). This source
+    /// defines no unit, so whoever defines units lists them here.
+    /// </summary>
+    public static class BFJMHJDNIFEDNJIBOJGLLGKLIHKLAGMLBIBE
+    {
+        public static readonly Dictionary<string, EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC> DNEPEPOMGLDAIFLOILDFEJGCCCILDPGECEDP = new Dictionary<string, EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC>();
+    }
+
+    /// <summary>
+    /// A log value type measured in units: its unit type, default units, the precision of each of
+    /// its units, and a converter for it.
+    /// </summary>
+    public abstract class KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD : LogValueType, FIFMECHFLOKBKGDHBGNBKGDIKEBELPOFNOIF
+    {
+        public abstract UnitType UnitType { get; }
+
+        public abstract IDictionary<EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC, CCDMAEMPNDBBJOMJOOKKCBKPLMOMALNCHFIB> UnitParams { get; }
+
+        public abstract string SortKey { get; }
+
+        public EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC EnglishUnit
+        {
+            get { return GetDefaultUnit(UnitSystem.Imperial); }
+        }
+
+        public EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC MetricUnit
+        {
+            get { return GetDefaultUnit(UnitSystem.Metric); }
+        }
+
+        public abstract EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC GetDefaultUnit(UnitSystem system);
+
+        public abstract HEMFEJDLHOEKNOKPKEKGBHGCCFBPEIOLGDKJ GetConverter();
+
+        /// <summary>
+        /// The value of this value type in a record, in the native unit.
+        /// </summary>
+        public abstract double GetNativeValue(FFIMPGLJCPKHMEBEGCLKALDAOIKGILEDKCDL record);
+
+        /// <summary>
+        /// A log has this value type when its log type has it among its columns.
+        /// </summary>
+        public bool IsAvailableForLog(IAcquisitionLog log)
+        {
+            return LogExtensions.IsAvailableForLog(log.GetLogType(), this);
+        }
+    }
+
+    /// <summary>
+    /// Converts the values of one value type between its native unit and a chosen unit. The two
+    /// properties are declared here itself: the converter looks their getters up on this type.
+    /// </summary>
+    public interface HEMFEJDLHOEKNOKPKEKGBHGCCFBPEIOLGDKJ
+    {
+        UnitSystem NativeUnitSystem { get; set; }
+
+        EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC CurrentUnit { get; set; }
+
+        KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD ValueType { get; }
+
+        double ConvertFromNative(double value);
+
+        string FormatConvertedValue(double value, System.IFormatProvider provider);
+    }
+
+    /// <summary>
+    /// Formats a number with a given count of decimals.
+    /// </summary>
+    public interface OEAEJDAPFEHFIHACLJFEFPBHADFKCNHHFFHN
+    {
+        string HDJOHALKNMNFINBKPNIEENKIMKAJPCAIPONC(double value, int digits, System.IFormatProvider fp);
+    }
+
+    /// <summary>
+    /// A record of a log: its log type and the native value of each of its columns.
+    /// </summary>
+    public interface FFIMPGLJCPKHMEBEGCLKALDAOIKGILEDKCDL
+    {
+        LogType LogType { get; }
+
+        double this[ColumnType column] { get; }
+    }
+
+    /// <summary>
+    /// The general part of a log type; it also is the source a converter takes its native unit
+    /// system from.
+    /// </summary>
+    public interface IHCAOJBIEDDAAJCIJOOJFBHNGPNMPLMNKLOP
+    {
+        UnitSystem ILFJJIHEPPGMOEPINGHFNECPDMAGDCCIKILN();
+
+        ColumnType GetXAxisGeneral();
+
+        ColumnType GetColumnType();
+    }
+}
