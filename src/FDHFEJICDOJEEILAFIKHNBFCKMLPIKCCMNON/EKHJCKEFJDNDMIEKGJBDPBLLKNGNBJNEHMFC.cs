@@ -5,11 +5,11 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 using EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP;
-using PCLOBKHJOIACANFBFKIFIBOEHNBBNHEAKBLF;
+using SlugTestAcq.Acquisition;
 
 namespace FDHFEJICDOJEEILAFIKHNBFCKMLPIKCCMNON
 {
-	public class EKHJCKEFJDNDMIEKGJBDPBLLKNGNBJNEHMFC : Form, HDBDPPHFNCBFJCGMFOMGJDCPEIHJLNHKLLHL
+	public class EKHJCKEFJDNDMIEKGJBDPBLLKNGNBJNEHMFC : Form, AcquisitionSettings
 	{
 		#region Fields
 
@@ -21,7 +21,7 @@ namespace FDHFEJICDOJEEILAFIKHNBFCKMLPIKCCMNON
 		private bool autoNumberName;
 		private int fileNameIndex;
 
-		private HJFLJBCDDBGLOMIGGPBLOBECKCEIPEAJJAPG sensor;
+		private DigitalIO.PressureRegulator sensor;
 
 		private int frequency;
 		private float zeroValue;
@@ -70,17 +70,17 @@ namespace FDHFEJICDOJEEILAFIKHNBFCKMLPIKCCMNON
 
 		#region Constructor
 
-		internal EKHJCKEFJDNDMIEKGJBDPBLLKNGNBJNEHMFC(PDDBENKKKGIEAPNIKLOCFFKHFJBEFIENBBDG context, bool skipFirstPages = false)
+		internal EKHJCKEFJDNDMIEKGJBDPBLLKNGNBJNEHMFC(SlugTestAcq.SerialSensor context, bool skipFirstPages = false)
 		{
 			autoNumberName = true;
 			fileNameIndex = 1;
-			sensor = HJFLJBCDDBGLOMIGGPBLOBECKCEIPEAJJAPG.CEGDKAJAKPGHMLMPAOOAGJPHKNFFMIHPHHEK();
+			sensor = DigitalIO.PressureRegulator.PR1;
 
 			InitializeComponent();
 
 			pages = new List<OFHBHNNGGKEAFPKLILPDDPONOJENCOGAHANM>();
 
-			DBBCNNLOFBMMEOGLENGFLLEKNLOKHFLCODEN firstPage = new DBBCNNLOFBMMEOGLENGFLLEKNLOKHFLCODEN(this);
+			SlugTestAcq.Wizard.AdvancedChannelSelectionPage firstPage = new SlugTestAcq.Wizard.AdvancedChannelSelectionPage(this);
 			// Each page gets the width spanned by the buttons: (491 + 75) - 226 = 340.
 			firstPage.CKAELKPCJBDJJFCGDFEBOLILHGAJIPFBLHEI(finishButton.Right - cancelButton.Left);
 			pages.Add(firstPage);
@@ -89,7 +89,7 @@ namespace FDHFEJICDOJEEILAFIKHNBFCKMLPIKCCMNON
 			secondPage.CKAELKPCJBDJJFCGDFEBOLILHGAJIPFBLHEI(finishButton.Right - cancelButton.Left);
 			pages.Add(secondPage);
 
-			NOBMCBJOMNDBJJMFJIHOKIEEGKBPCABMDJAH thirdPage = new NOBMCBJOMNDBJJMFJIHOKIEEGKBPCABMDJAH(this);
+			SlugTestAcq.FileNamePage thirdPage = new SlugTestAcq.FileNamePage(this);
 			thirdPage.CKAELKPCJBDJJFCGDFEBOLILHGAJIPFBLHEI(finishButton.Right - cancelButton.Left);
 			pages.Add(thirdPage);
 
@@ -327,7 +327,7 @@ namespace FDHFEJICDOJEEILAFIKHNBFCKMLPIKCCMNON
 			}
 		}
 
-		public HJFLJBCDDBGLOMIGGPBLOBECKCEIPEAJJAPG Sensor
+		public DigitalIO.PressureRegulator Sensor
 		{
 			get
 			{

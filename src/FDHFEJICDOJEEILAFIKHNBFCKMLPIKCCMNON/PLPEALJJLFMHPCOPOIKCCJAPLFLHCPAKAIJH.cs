@@ -9,18 +9,18 @@ namespace FDHFEJICDOJEEILAFIKHNBFCKMLPIKCCMNON
 	{
 		private Button setZeroButton;
 
-		private PCLOBKHJOIACANFBFKIFIBOEHNBBNHEAKBLF.HDBDPPHFNCBFJCGMFOMGJDCPEIHJLNHKLLHL settings;
+		private SlugTestAcq.Acquisition.AcquisitionSettings settings;
 
-		private PCLOBKHJOIACANFBFKIFIBOEHNBBNHEAKBLF.PDDBENKKKGIEAPNIKLOCFFKHFJBEFIENBBDG reader;
+		private SlugTestAcq.SerialSensor reader;
 
-		private HLBPGPNONOPCCKHABLGFIIPAJIJLIDJBBJPD.CNOJDKHNOBKJHJHJCIIDOPJJIPGNONMFPFKK currentValueLabel;
+		private SlugTestAcq.ValueDisplay currentValueLabel;
 
-		private HLBPGPNONOPCCKHABLGFIIPAJIJLIDJBBJPD.CNOJDKHNOBKJHJHJCIIDOPJJIPGNONMFPFKK zeroValueLabel;
+		private SlugTestAcq.ValueDisplay zeroValueLabel;
 
 		private float lastReading;
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public PLPEALJJLFMHPCOPOIKCCJAPLFLHCPAKAIJH(PCLOBKHJOIACANFBFKIFIBOEHNBBNHEAKBLF.HDBDPPHFNCBFJCGMFOMGJDCPEIHJLNHKLLHL settings, PCLOBKHJOIACANFBFKIFIBOEHNBBNHEAKBLF.PDDBENKKKGIEAPNIKLOCFFKHFJBEFIENBBDG reader)
+		public PLPEALJJLFMHPCOPOIKCCJAPLFLHCPAKAIJH(SlugTestAcq.Acquisition.AcquisitionSettings settings, SlugTestAcq.SerialSensor reader)
 			: this()
 		{
 			HIKHOFDCAAEGPINKMHKLFLEIDOIPBDFHGMGA.IMJEMHHPBDGJOOICBKEJELKPIAIPPCJKIAIN.GHHBMPLDFEGEKKFLBPABLFNKHMCAAJCBHCMH();
@@ -29,22 +29,28 @@ namespace FDHFEJICDOJEEILAFIKHNBFCKMLPIKCCMNON
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
+		private PLPEALJJLFMHPCOPOIKCCJAPLFLHCPAKAIJH()
+		{
+			InitializeComponent();
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ArrangeControls()
 		{
 			this.SuspendLayout();
-			LJHKNHGLBKOGGMLFDHIBDFLEHJMEIEKDEJNJ(CLPDONMNCKMMGOFDIDLMHNCGMDPGNDCDELPJ());
+			SetPageWidth(CLPDONMNCKMMGOFDIDLMHNCGMDPGNDCDELPJ());
 			// Centres horizontally with integer division; with 653 and a 150-wide label, Left is
 			// 251.
-			currentValueLabel.Left = (OELBKNPJAKDGNPIBOKMKIAOAPEJBIHKGNFCP() - currentValueLabel.Width) / 2;
-			zeroValueLabel.Left = (OELBKNPJAKDGNPIBOKMKIAOAPEJBIHKGNFCP() - zeroValueLabel.Width) / 2;
-			setZeroButton.Left = (OELBKNPJAKDGNPIBOKMKIAOAPEJBIHKGNFCP() - setZeroButton.Width) / 2;
+			currentValueLabel.Left = (Width - currentValueLabel.Width) / 2;
+			zeroValueLabel.Left = (Width - zeroValueLabel.Width) / 2;
+			setZeroButton.Left = (Width - setZeroButton.Width) / 2;
 			// The controls are stacked top to bottom with 8-pixel gaps, so each Top depends on the
 			// one above.
-			currentValueLabel.Top = BDIPEAIGFDKPDICBKHNBNNFJJFCNILAMKCMK() + 8;
+			currentValueLabel.Top = GetTopMargin() + 8;
 			zeroValueLabel.Top = currentValueLabel.Bottom + 8;
 			setZeroButton.Top = zeroValueLabel.Bottom + 8;
 			// Passes the stack's height, measured from the same base as the first label's offset.
-			BCJKCMKDOKEOIBGFPDLPAOJNCGINDIPNACPD(setZeroButton.Bottom - BDIPEAIGFDKPDICBKHNBNNFJJFCNILAMKCMK());
+			SetPageHeight(setZeroButton.Bottom - GetTopMargin());
 			this.ResumeLayout();
 		}
 
@@ -52,8 +58,8 @@ namespace FDHFEJICDOJEEILAFIKHNBFCKMLPIKCCMNON
 		private void InitializeComponent()
 		{
 			setZeroButton = new Button();
-			zeroValueLabel = new HLBPGPNONOPCCKHABLGFIIPAJIJLIDJBBJPD.CNOJDKHNOBKJHJHJCIIDOPJJIPGNONMFPFKK();
-			currentValueLabel = new HLBPGPNONOPCCKHABLGFIIPAJIJLIDJBBJPD.CNOJDKHNOBKJHJHJCIIDOPJJIPGNONMFPFKK();
+			zeroValueLabel = new SlugTestAcq.ValueDisplay();
+			currentValueLabel = new SlugTestAcq.ValueDisplay();
 			this.SuspendLayout();
 			setZeroButton.Font = new Font(EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(4696), 9.75f, FontStyle.Regular, GraphicsUnit.Point, 0);
 			setZeroButton.Location = new Point(245, 201);
@@ -68,12 +74,12 @@ namespace FDHFEJICDOJEEILAFIKHNBFCKMLPIKCCMNON
 			zeroValueLabel.Size = new Size(150, 55);
 			zeroValueLabel.TabIndex = 4;
 			zeroValueLabel.TabStop = false;
-			zeroValueLabel.ONOBONOBKFOAENPCCONPEMNFLKEBIEJFHHBB(EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(4826));
+			zeroValueLabel.Title = EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(4826);
 			currentValueLabel.Location = new Point(399, 141);
 			currentValueLabel.Name = EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(4838);
 			currentValueLabel.Size = new Size(150, 55);
 			currentValueLabel.TabIndex = 3;
-			currentValueLabel.ONOBONOBKFOAENPCCONPEMNFLKEBIEJFHHBB(EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(4868));
+			currentValueLabel.Title = EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(4868);
 			Controls.Add(currentValueLabel);
 			Controls.Add(zeroValueLabel);
 			Controls.Add(setZeroButton);
@@ -88,7 +94,7 @@ namespace FDHFEJICDOJEEILAFIKHNBFCKMLPIKCCMNON
 			// Stores the most recent reading; if no reading has arrived since the page was
 			// created, this stores 0.
 			settings.ZeroValue = lastReading;
-			zeroValueLabel.JPNDILPELINBPHGEKKGCKJALPGJLPAFGPJJF(string.Format(EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(4914), settings.ZeroValue));
+			zeroValueLabel.Value = string.Format(EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(4914), settings.ZeroValue);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -101,7 +107,7 @@ namespace FDHFEJICDOJEEILAFIKHNBFCKMLPIKCCMNON
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal override void BeforeShow()
 		{
-			reader.LLEGCEPCOMFLEIOLNIAPJAKCGADDLFGEMNLJ += Reader_ValueReceived;
+			reader.ValueReceived += Reader_ValueReceived;
 			base.BeforeShow();
 		}
 
@@ -110,7 +116,7 @@ namespace FDHFEJICDOJEEILAFIKHNBFCKMLPIKCCMNON
 		{
 			base.Shown();
 			setZeroButton.Focus();
-			zeroValueLabel.JPNDILPELINBPHGEKKGCKJALPGJLPAFGPJJF(settings.ZeroValue.ToString(EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(4930)));
+			zeroValueLabel.Value = settings.ZeroValue.ToString(EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(4930));
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -118,7 +124,7 @@ namespace FDHFEJICDOJEEILAFIKHNBFCKMLPIKCCMNON
 		{
 			// Removes the handler added in BeforeShow, so the page stops updating after the user
 			// moves on and a later BeforeShow does not attach it twice.
-			reader.LLEGCEPCOMFLEIOLNIAPJAKCGADDLFGEMNLJ -= Reader_ValueReceived;
+			reader.ValueReceived -= Reader_ValueReceived;
 			base.OnNextOrFinished();
 		}
 
@@ -127,7 +133,7 @@ namespace FDHFEJICDOJEEILAFIKHNBFCKMLPIKCCMNON
 		{
 			// Kept so a later click on the set-zero button stores the value shown here.
 			lastReading = value;
-			currentValueLabel.JPNDILPELINBPHGEKKGCKJALPGJLPAFGPJJF(string.Format(EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(4938), value));
+			currentValueLabel.Value = string.Format(EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(4938), value);
 		}
 	}
 }

@@ -14,7 +14,7 @@ namespace SlugTestAcq
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal bool Start(string path, int sampleRate, Device device)
+		internal bool Start(string path, int sampleRate, DigitalIO.PressureRegulator device)
 		{
 			// Data and header files share the caller's base name and differ only by extension, so
 			// one path yields both.

@@ -3,19 +3,30 @@ using System.Windows.Forms;
 
 namespace SlugTestAcq
 {
-  internal partial class FileNamePage : WizardPage
+  internal partial class FileNamePage : FDHFEJICDOJEEILAFIKHNBFCKMLPIKCCMNON.OFHBHNNGGKEAFPKLILPDDPONOJENCOGAHANM
   {
     private Label titleLabel;
     private Label pathLabel;
     private Button browseButton;
     private CheckBox autoNumberCheckBox;
-    private AcquisitionData.FileOptions fileOptions;
+    private Acquisition.AcquisitionSettings fileOptions;
 
-    public FileNamePage(AcquisitionData.FileOptions a)
+    public FileNamePage(Acquisition.AcquisitionSettings a)
       : this()
     {
       RuntimeCheck.Guard.Verify();
       this.fileOptions = a;
+    }
+
+    private FileNamePage()
+    {
+      this.InitializeComponent();
+    }
+
+    internal override void OnMinimumWidthChanged()
+    {
+      this.AdjustLayout();
+      base.OnMinimumWidthChanged();
     }
 
     private void AdjustLayout()

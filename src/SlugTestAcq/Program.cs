@@ -14,7 +14,7 @@ namespace SlugTestAcq
 			Application.SetCompatibleTextRenderingDefault(false);
 			// Runs the startup check before the main form is built or shown.
 			StartupCheck.Instance.Verify();
-			Application.Run(new MainForm());
+			Application.Run(new SlugTestAcq());
 		}
 	}
 }

@@ -440,6 +440,25 @@ namespace SlugTestAcq
             this.serialPort.ReadTimeout = 500;
             this.serialPort.DataReceived += this.OnDataReceived;
             this.connected = true;
+            // Mono never raises DataReceived, so a loop feeds the same handler while the port
+            // is open and bytes wait.
+            new Thread(() =>
+            {
+                try
+                {
+                    while (this.serialPort.IsOpen)
+                    {
+                        if (this.serialPort.BytesToRead > 0)
+                        {
+                            this.OnDataReceived(this, null);
+                        }
+                        Thread.Sleep(20);
+                    }
+                }
+                catch
+                {
+                }
+            }) { IsBackground = true }.Start();
         }
 
         public void StartRecording()

@@ -13,7 +13,7 @@ namespace SlugTestAcq
 
         const float circleWidth = 10f;
         Image circle;
-        private List<GraphData> graphData;
+        private List<DigitalIO.PressureRefs> graphData;
         string statusFilename;
         private int number;
         bool autoNumber;
@@ -21,8 +21,8 @@ namespace SlugTestAcq
         bool started;
         string filePath;
         bool recording;
-        DataController controller;
-        OperationMode operationMode;
+        DataLogger controller;
+        DigitalIO.PressureRegulator operationMode;
         private SlugTestUnits slugTestUnits;
         private bool autoScaled;
         private bool wasRecording;
@@ -36,7 +36,7 @@ namespace SlugTestAcq
         private System.ComponentModel.IContainer components;
         private BackgroundWorker backgroundWorker;
         private SingleLineGraph graph;
-        private SlugTestDevice seriesFrequency;
+        private SerialSensor seriesFrequency;
         private Button beginButton;
         private Button startButton;
         private ValueDisplay hourBox;
@@ -106,11 +106,11 @@ namespace SlugTestAcq
                     // The stored points are only cleared when a session starts, so a unit change
                     // after a stop can still redraw the last session.
                     graphData.Clear();
-                    seriesFrequency.Start();
+                    seriesFrequency.StartRecording();
                 }
                 else
                 {
-                    seriesFrequency.Stop();
+                    seriesFrequency.StopRecording();
                 }
             }
         }
@@ -196,22 +196,22 @@ namespace SlugTestAcq
         {
             InitializeAppColors.Initialize();
             circle = new Bitmap(Properties.Resources.record, new Size((int)circleWidth, (int)circleWidth));
-            graphData = new List<GraphData>();
+            graphData = new List<DigitalIO.PressureRefs>();
             number = 1;
             filePath = "";
             slugTestUnits = SlugTestUnits.Feet;
             autoScaled = true;
             InitializeComponent();
             InitializeGraph();
-            controller = new DataController();
+            controller = new DataLogger();
             seriesFrequency.Frequency = 10;
-            operationMode = OperationMode.Pressure;
+            operationMode = DigitalIO.PressureRegulator.PR1;
             redAnnotationLine = graph.GraphLines.Add();
-            redAnnotationLine.LineColor = Color.Black;
+            redAnnotationLine.LineColor = Color.Red;
             blueAnnotationLine = graph.GraphLines.Add();
-            blueAnnotationLine.LineColor = Color.Black;
-            seriesFrequency.Connected += device_Connected;
-            seriesFrequency.ConnectionFailed += device_ConnectionFailed;
+            blueAnnotationLine.LineColor = Color.Blue;
+            seriesFrequency.DeviceFound += device_Connected;
+            seriesFrequency.DeviceNotFound += device_ConnectionFailed;
             Setting();
         }
 
@@ -311,18 +311,24 @@ namespace SlugTestAcq
 
         private void ControllerDataPointCreated(object sender, PointF e)
         {
+            // Points come from a serial-port thread; the rest of this runs on the UI thread.
+            if (InvokeRequired)
+            {
+                BeginInvoke(new EventHandler<PointF>(ControllerDataPointCreated), sender, e);
+                return;
+            }
             hourBox.Value = e.X.ToString(StringTable.Get(252));
             // The zero value from the setup dialog is taken off every raw reading before it is
             // converted, so the feet, metres and reading boxes all show head relative to that
             // zero.
             var adjustedY = e.Y - zeroValue;
 
-            var data = operationMode.CreateData(e.X, adjustedY, recording);
+            var data = operationMode.DigitalToPressure(e.X, adjustedY, recording);
             readingBox.Value = data.Reading.ToString(StringTable.Get(260));
             inFeetBox.Value = data.Feet.ToString(StringTable.Get(268));
             inMetersBox.Value = data.Meters.ToString(StringTable.Get(276));
 
-            controller.Add(data);
+            controller.Write(data);
             graphData.Add(data);
             // Points taken while recording go to the red line and all others to the blue line, so
             // a recorded stretch stands out from the live trace.
@@ -402,7 +408,7 @@ namespace SlugTestAcq
             {
                 // The log is saved before Recording is cleared, because clearing it changes the
                 // number and the file name box.
-                controller.SaveLog();
+                controller.Stop();
                 Recording = false;
             }
             else
@@ -410,7 +416,7 @@ namespace SlugTestAcq
                 var path = Path.Combine(Directory, filenameTextBox.Text);
                 // Recording only starts if the controller could open the file. If it couldn't,
                 // Recording is set to false, and that also moves the file number on.
-                var isSuccessful = controller.TryToSave(path, seriesFrequency.Frequency, operationMode);
+                var isSuccessful = controller.Start(path, seriesFrequency.Frequency, operationMode);
                 Recording = isSuccessful;
             }
         }
@@ -433,7 +439,7 @@ namespace SlugTestAcq
             }
             // The setup dialog shares the live device. Cancelling it leaves the session stopped
             // and the previous settings as they were.
-            using (var setup = new SlugTestSetup(seriesFrequency, false))
+            using (var setup = new FDHFEJICDOJEEILAFIKHNBFCKMLPIKCCMNON.EKHJCKEFJDNDMIEKGJBDPBLLKNGNBJNEHMFC(seriesFrequency, false))
             {
                 if (setup.ShowDialog() == DialogResult.Cancel)
                 {
@@ -566,7 +572,7 @@ namespace SlugTestAcq
             inFeetBox = new ValueDisplay();
             inMetersBox = new ValueDisplay();
             hourBox = new ValueDisplay();
-            seriesFrequency = new SlugTestDevice(components);
+            seriesFrequency = new SerialSensor(components);
             helpMenu = new ToolStripMenuItem();
             aboutMenu = new ToolStripMenuItem();
             ((ISupportInitialize)fileSystemWatcher).BeginInit();
@@ -752,7 +758,7 @@ namespace SlugTestAcq
             hourBox.TabIndex = 3;
             hourBox.Title = StringTable.Get(1352);
             seriesFrequency.Frequency = 0;
-            seriesFrequency.DataPointCreated += new EventHandler<PointF>(ControllerDataPointCreated);
+            seriesFrequency.PointAveraged += new EventHandler<PointF>(ControllerDataPointCreated);
             helpMenu.DropDownItems.AddRange(new ToolStripItem[] { aboutMenu });
             helpMenu.Name = StringTable.Get(1376);
             helpMenu.Size = new Size(44, 20);

@@ -7,7 +7,7 @@ using SlugTestAcq.Acquisition;
 
 namespace SlugTestAcq.Wizard
 {
-    internal partial class AdvancedChannelSelectionPage : WizardPage
+    internal partial class AdvancedChannelSelectionPage : FDHFEJICDOJEEILAFIKHNBFCKMLPIKCCMNON.OFHBHNNGGKEAFPKLILPDDPONOJENCOGAHANM
     {
         private RadioButton channel2RadioButton;
         private RadioButton channel1RadioButton;
@@ -23,13 +23,26 @@ namespace SlugTestAcq.Wizard
         [MethodImpl(MethodImplOptions.NoInlining)]
         public AdvancedChannelSelectionPage(AcquisitionSettings settings) : this()
         {
-            SlugTestAcq.Runtime.Bootstrapper.Initialize();
+            global::SlugTestAcq.Runtime.Bootstrapper.Initialize();
             this.settings = settings;
             // Runs after this.settings is assigned, so the CheckedChanged handlers fired here
-            // write into the given settings. Checking 800K and channel 2 seeds Frequency with
-            // 800000 and Sensor with the channel 2 sensor, so CanContinue holds before the user
+            // write into the given settings. Checking the last rate and channel 2 seeds Frequency
+            // with 10 and Sensor with the channel 2 sensor, so CanContinue holds before the user
             // touches anything.
             rate800kRadioButton.Checked = channel2RadioButton.Checked = true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private AdvancedChannelSelectionPage()
+        {
+            InitializeComponent();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal override void OnMinimumWidthChanged()
+        {
+            ArrangeControls();
+            base.OnMinimumWidthChanged();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -67,9 +80,9 @@ namespace SlugTestAcq.Wizard
             rate800kRadioButton.Location = new System.Drawing.Point(rate400kRadioButton.Right + 8, rate400kRadioButton.Top);
             sampleRateGroupBox.ClientSize = new System.Drawing.Size(rate800kRadioButton.Right + 8, rate800kRadioButton.Bottom + 8);
 
-            SetContentWidth(sampleRateGroupBox.Right + 8);
+            SetPageWidth(sampleRateGroupBox.Right + 8);
             // The height is measured from the top margin, not from zero.
-            SetContentHeight(sampleRateGroupBox.Bottom - GetTopMargin());
+            SetPageHeight(sampleRateGroupBox.Bottom - GetTopMargin());
 
             ResumeLayout();
         }
@@ -147,8 +160,8 @@ namespace SlugTestAcq.Wizard
             this.rate800kRadioButton.Name = "radioButton5";
             this.rate800kRadioButton.Size = new System.Drawing.Size(65, 22);
             this.rate800kRadioButton.TabIndex = 3;
-            this.rate800kRadioButton.Tag = "800000";
-            this.rate800kRadioButton.Text = "&800K";
+            this.rate800kRadioButton.Tag = "10";
+            this.rate800kRadioButton.Text = "10/s";
             this.rate800kRadioButton.UseVisualStyleBackColor = true;
             this.rate800kRadioButton.CheckedChanged += new System.EventHandler(this.SampleRateRadioButton_CheckedChanged);
             // 
@@ -159,8 +172,8 @@ namespace SlugTestAcq.Wizard
             this.rate400kRadioButton.Name = "radioButton4";
             this.rate400kRadioButton.Size = new System.Drawing.Size(57, 22);
             this.rate400kRadioButton.TabIndex = 2;
-            this.rate400kRadioButton.Tag = "400000";
-            this.rate400kRadioButton.Text = "&400K";
+            this.rate400kRadioButton.Tag = "5";
+            this.rate400kRadioButton.Text = "5/s";
             this.rate400kRadioButton.UseVisualStyleBackColor = true;
             this.rate400kRadioButton.CheckedChanged += new System.EventHandler(this.SampleRateRadioButton_CheckedChanged);
             // 
@@ -171,8 +184,8 @@ namespace SlugTestAcq.Wizard
             this.rate200kRadioButton.Name = "radioButton3";
             this.rate200kRadioButton.Size = new System.Drawing.Size(57, 22);
             this.rate200kRadioButton.TabIndex = 1;
-            this.rate200kRadioButton.Tag = "200000";
-            this.rate200kRadioButton.Text = "&200K";
+            this.rate200kRadioButton.Tag = "2";
+            this.rate200kRadioButton.Text = "2/s";
             this.rate200kRadioButton.UseVisualStyleBackColor = true;
             this.rate200kRadioButton.CheckedChanged += new System.EventHandler(this.SampleRateRadioButton_CheckedChanged);
             // 
@@ -183,8 +196,8 @@ namespace SlugTestAcq.Wizard
             this.rate100kRadioButton.Name = "radioButton1";
             this.rate100kRadioButton.Size = new System.Drawing.Size(57, 22);
             this.rate100kRadioButton.TabIndex = 0;
-            this.rate100kRadioButton.Tag = "100000";
-            this.rate100kRadioButton.Text = "&100K";
+            this.rate100kRadioButton.Tag = "1";
+            this.rate100kRadioButton.Text = "1/s";
             this.rate100kRadioButton.UseVisualStyleBackColor = true;
             this.rate100kRadioButton.CheckedChanged += new System.EventHandler(this.SampleRateRadioButton_CheckedChanged);
             // 
@@ -213,8 +226,8 @@ namespace SlugTestAcq.Wizard
                 return;
             }
 
-            // The Tag holds the rate in samples per second as digits, so "400000" becomes
-            // Frequency 400000. A Tag that is not an integer throws here.
+            // The Tag holds the rate in readings per second as digits, so "5" becomes
+            // Frequency 5. A Tag that is not an integer throws here.
             settings.Frequency = int.Parse(radioButton.Tag.ToString());
         }
 
@@ -231,10 +244,10 @@ namespace SlugTestAcq.Wizard
             switch (radioButton.Tag.ToString())
             {
                 case "1":
-                    settings.Sensor = SensorFactory.CreateChannel1Sensor();
+                    settings.Sensor = DigitalIO.PressureRegulator.PR1;
                     break;
                 case "2":
-                    settings.Sensor = SensorFactory.CreateChannel2Sensor();
+                    settings.Sensor = DigitalIO.PressureRegulator.PR2;
                     break;
             }
         }

@@ -1,0 +1,8 @@
+namespace SlugTestAcq
+{
+	internal enum SlugTestUnits
+	{
+		Feet,
+		Millimeter
+	}
+}
