@@ -170,7 +170,7 @@ namespace DigitalIO
                 return;
             }
             // The sample time in seconds is count / _Freq, so the 10th sample at 4 Hz reports 2.5.
-            handler(this, (float)(count++) / _Freq);
+            handler(this, (float)(++count) / _Freq);
         }
 
         public void Dispose()
