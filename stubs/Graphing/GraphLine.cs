@@ -99,11 +99,6 @@ namespace Fennoro.Components.Graphing
 			this.owner = owner;
 		}
 
-		public int Count
-		{
-			get { lock (lines) { return lines.Count; } }
-		}
-
 		public GraphLine Add()
 		{
 			var line = new GraphLine(owner);
@@ -127,7 +122,7 @@ namespace Fennoro.Components.Graphing
 	/// <summary>A vertical band on the graph from Left to Right on the X axis; ±∞ reach the axis ends.</summary>
 	public class AnnotationLine
 	{
-		private float left;
+		private readonly float left;
 		private float right;
 
 		public AnnotationLine(float left, float right)
@@ -139,7 +134,6 @@ namespace Fennoro.Components.Graphing
 		public float Left
 		{
 			get { return left; }
-			set { left = value; Redraw(); }
 		}
 
 		public float Right
