@@ -174,7 +174,9 @@ namespace SlugTestAcq
                 }
                 // Both lines are rebuilt in the new unit from the stored data before the field
                 // changes. Each point goes back onto the line that matches how it was taken,
-                // recorded or not.
+                // recorded or not, and the first point after each switch also onto the other line,
+                // where ControllerDataPointCreated makes the two lines meet.
+                var wasRecorded = false;
                 foreach (var data in graphData)
                 {
                     if (data.Recorded)
@@ -184,6 +186,11 @@ namespace SlugTestAcq
                     else
                     {
                         blueAnnotationLine[data.Time] = value == SlugTestUnits.Feet ? data.Feet : data.Meters;
+                    }
+                    if (data.Recorded != wasRecorded)
+                    {
+                        (data.Recorded ? blueAnnotationLine : redAnnotationLine)[data.Time] = value == SlugTestUnits.Feet ? data.Feet : data.Meters;
+                        wasRecorded = data.Recorded;
                     }
                 }
                 graph.YAxis.UnitText = value == SlugTestUnits.Feet ? StringTable.Get(118) : StringTable.Get(110);

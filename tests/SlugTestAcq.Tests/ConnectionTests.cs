@@ -46,24 +46,37 @@ public class ConnectionTests
 	}
 
 	[Fact]
-	public void AfterStopAUnitSwitchMovesTheChecksAndRedrawsTheStoredSession()
+	public void AUnitSwitchRedrawsBothLinesWhereTheyMeetAndAfterStopTheStoredSession()
 	{
 		using (var form = Kit.ConnectedForm())
 		{
 			form.Started = true;
 			Kit.Point(form, 1f, 0.3f);
+			Kit.Set(form, "Recording", true);
+			Kit.Point(form, 2f, 0.4f);
+			Kit.Set(form, "Recording", false);
+			Kit.Point(form, 3f, 0.5f);
+			var blue = Kit.Get<GraphLine>(form, "blueAnnotationLine");
+			var red = Kit.Get<GraphLine>(form, "redAnnotationLine");
+			var data = Kit.Get<List<PressureRefs>>(form, "graphData");
+
+			// The point after each record switch stands on both lines; no point keeps the old unit.
+			Kit.Click(form, "MeasureInMetersButton_Click");
+			var meters = data.ToDictionary(d => d.Time, d => d.Meters);
+			foreach (var line in new[] { blue, red })
+				Assert.All(line.GetPoints().Where(p => !float.IsNaN(p.Y)), p => Assert.Equal(meters[p.X], p.Y));
+			Assert.Equal(new[] { 2f, 3f }, red.GetPoints().Where(p => !float.IsNaN(p.Y)).Select(p => p.X));
+
 			form.Started = false;
 			// Stopping ends the device's averaging and clears the lines, but keeps the points.
 			Assert.False(Kit.Get<bool>(Kit.Get<SerialSensor>(form, "seriesFrequency"), "recording"));
-			var blue = Kit.Get<GraphLine>(form, "blueAnnotationLine");
 			Assert.Empty(blue.GetPoints());
 
-			Kit.Click(form, "MeasureInMetersButton_Click");
-			var data = Kit.Get<List<PressureRefs>>(form, "graphData").Single();
-			Assert.Equal(new PointF(1f, data.Meters), blue.GetPoints().Single());
-			Assert.True(Kit.Get<ToolStripMenuItem>(form, "metersMenu").Checked);
-			Assert.False(Kit.Get<ToolStripMenuItem>(form, "feetMenu").Checked);
-			Assert.Equal("110", Kit.Get<SingleLineGraph>(form, "graph").YAxis.UnitText);
+			Kit.Click(form, "MeasureInFeetButton_Click");
+			Assert.Equal(data.Select(d => new PointF(d.Time, d.Feet)), blue.GetPoints());
+			Assert.True(Kit.Get<ToolStripMenuItem>(form, "feetMenu").Checked);
+			Assert.False(Kit.Get<ToolStripMenuItem>(form, "metersMenu").Checked);
+			Assert.Equal("118", Kit.Get<SingleLineGraph>(form, "graph").YAxis.UnitText);
 		}
 	}
 
