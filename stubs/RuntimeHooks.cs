@@ -1,4 +1,4 @@
-// Stand-ins for the obfuscator's injected runtime hooks (shared/gaps.md §3). The protection
+// Stand-ins for the obfuscator's injected runtime hooks. The protection
 // runtime is not part of this source; no key, trial or licence is involved, so each hook is an
 // empty call that lets the project's code run.
 internal sealed class StartupCheck

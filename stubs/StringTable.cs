@@ -1,4 +1,4 @@
-// Stand-in for the obfuscator's hidden string table (shared/gaps.md §2). The real table is not
+// Stand-in for the obfuscator's hidden string table. The real table is not
 // part of this source; every accessor below returns the id as invariant decimal text and decodes
 // nothing. StringTable.Get, StringTable.Instance.Get, StringResources.Decoder.GetString and
 // EADLBEEE….FFGMDMJ….HKJBGANG… are four shapes of that one table.

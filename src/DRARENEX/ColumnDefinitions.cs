@@ -17,7 +17,7 @@ namespace DRARENEX
         public CCDMAEMPNDBBJOMJOOKKCBKPLMOMALNCHFIB OICJBGPEBNAAIKEMNEFLKGPDGGKJGPBNGHAD { get; set; }
 
         /// <summary>
-        /// Nothing reads it; the catalogue only ever sets it to false, so it starts true.
+        /// True unless the catalogue sets it to false.
         /// </summary>
         public bool GNBKFNGIANPGFKIEAIMDPKHJCFPIOLHOMMBJ { get; set; } = true;
 

@@ -53,9 +53,9 @@ namespace DRARENEX
 
         /// <summary>
         /// A base column: its own root, with no parent relation. Each unit label is looked up in
-        /// the unit catalogue; a label it does not list (a hidden label, "") gives no unit. The
-        /// first unit is the default of every unit system, and its unit type is the column's.
-        /// The owner is the column source that holds the info; nothing reads it back.
+        /// the unit catalogue; a label it does not list gives no unit. The first unit is the
+        /// default of every unit system, and its unit type is the column's. The owner is the
+        /// column source that holds the info.
         /// </summary>
         public BGLLPNEHKGIOLHGBDFHOEKAHAJOINMDCOFHG(JLKKNFDAKKPHDIIMBFPIGBPAPPJFGDLKMLMI column, DEHBCOCNJINCGNAKKGHKKOAENOECCIFPBGJB owner, Func<KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD, HEMFEJDLHOEKNOKPKEKGBHGCCFBPEIOLGDKJ> converterFactory)
         {
@@ -131,7 +131,7 @@ namespace DRARENEX
     }
 
     /// <summary>
-    /// The shear-wave column and its Min, Max and Alias; the code gives it nothing of its own.
+    /// The shear-wave column and its Min, Max and Alias.
     /// </summary>
     public class ShearWaveColumnInfo : BGLLPNEHKGIOLHGBDFHOEKAHAJOINMDCOFHG
     {
@@ -147,7 +147,7 @@ namespace DRARENEX
     }
 
     /// <summary>
-    /// The shear-wave Vs column; the code gives it nothing of its own.
+    /// The shear-wave Vs column.
     /// </summary>
     public class ShearWaveVsColumnInfo : BGLLPNEHKGIOLHGBDFHOEKAHAJOINMDCOFHG
     {

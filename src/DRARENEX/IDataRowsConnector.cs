@@ -15,14 +15,14 @@ namespace DRARENEX
 	}
 
 	/// <summary>
-	/// Marks a class whose handlers can be released; no member is called through it.
+	/// Marks a class whose handlers can be released.
 	/// </summary>
 	public interface IWeakDelegateHandlersUnbinder
 	{
 	}
 
 	/// <summary>
-	/// Marks a class that keeps log update requests for a connector; no member is called through it.
+	/// Marks a class that keeps log update requests for a connector.
 	/// </summary>
 	public interface IDataRowsLogConnectorStorage
 	{

@@ -16,7 +16,7 @@ namespace DRARENEX
 		{
 			Kind = kind;
 			LogValueTyped = log;
-			// The connector is also the event's sender, and nothing reads it here, so it is not kept.
+			// The connector is also the event's sender, so it is not kept.
 		}
 	}
 }

@@ -38,7 +38,7 @@ namespace DRARENEX
     }
 
     /// <summary>
-    /// Base of the application's settings classes; the code uses none of its members.
+    /// Base of the application's settings classes.
     /// </summary>
     public abstract class FennoroAppSettingsBase
     {

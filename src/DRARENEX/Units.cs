@@ -30,8 +30,8 @@ namespace DRARENEX
     }
 
     /// <summary>
-    /// The unit catalogue, by symbol (column unit labels are looked up in it too). This source
-    /// defines no unit, so whoever defines units lists them here.
+    /// The unit catalogue, by symbol (column unit labels are looked up in it too). It starts
+    /// empty; whoever defines units lists them here.
     /// </summary>
     public static class BFJMHJDNIFEDNJIBOJGLLGKLIHKLAGMLBIBE
     {

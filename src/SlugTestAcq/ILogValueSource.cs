@@ -1,7 +1,7 @@
 namespace SlugTestAcq
 {
 	/// <summary>
-	/// A source of log value changes; nothing calls through it, so it declares no members.
+	/// A source of log value changes.
 	/// </summary>
 	public interface ILogValueSource
 	{

@@ -3,8 +3,7 @@ namespace SlugTestAcq
 	internal static class InitializeAppColors
 	{
 		/// <summary>
-		/// The code names no colour scheme, so the program keeps the system colours and this sets
-		/// nothing.
+		/// The program keeps the system colours, so this sets none.
 		/// </summary>
 		public static void Initialize()
 		{

@@ -1,5 +1,5 @@
-// Stand-in for the outside graph library Fennoro.Components.Graphing, written for this program
-// (shared/gaps.md §4). The real library is not part of this source. An axis of a SingleLineGraph:
+// Stand-in for the outside graph library Fennoro.Components.Graphing, written for this program.
+// The real library is not part of this source. An axis of a SingleLineGraph:
 // its range, its caption (Text and UnitText) and how its tick labels are formatted.
 using System;
 using System.Drawing;

@@ -1,5 +1,5 @@
-// Stand-in for the outside graph library Fennoro.Components.Graphing, written for this program
-// (shared/gaps.md §4). The real library is not part of this source. A GraphLine is a list of
+// Stand-in for the outside graph library Fennoro.Components.Graphing, written for this program.
+// The real library is not part of this source. A GraphLine is a list of
 // points kept in x order; a NaN y breaks the line. Points may be added from a thread other than
 // the UI thread, so every access locks the list and the graph draws from a copy.
 using System;

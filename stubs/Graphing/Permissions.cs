@@ -1,5 +1,5 @@
-// Stand-in for the outside graph library Fennoro.Components.Graphing, written for this program
-// (shared/gaps.md §4). The real library is not part of this source. These are the permission
+// Stand-in for the outside graph library Fennoro.Components.Graphing, written for this program.
+// The real library is not part of this source. These are the permission
 // objects and the mouse mode the form sets; the graph reads WheelZoom, Grid.MouseScroll and each
 // axis's Zoom and Pan, and the other flags are only stored.
 namespace Fennoro.Components.Graphing

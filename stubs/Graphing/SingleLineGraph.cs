@@ -1,5 +1,5 @@
-// Stand-in for the outside graph library Fennoro.Components.Graphing, written for this program
-// (shared/gaps.md §4). The real library is not part of this source. A small chart control: it
+// Stand-in for the outside graph library Fennoro.Components.Graphing, written for this program.
+// The real library is not part of this source. A small chart control: it
 // draws the annotation bands, the grid, each GraphLine (a NaN y breaks the line) and the X and Y
 // axes with their captions. The alternate axes and the designer flags are only stored. With the
 // permissions allowing it, the mouse wheel zooms and a drag pans; only those user changes raise

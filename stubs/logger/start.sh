@@ -37,7 +37,7 @@ if [ "$logger" = 1 ] && [ ! -e "$LINK" ]; then
     [ -e "$LINK" ] || { echo "start.sh: $LINK did not appear" >&2; exit 1; }
 fi
 
-run=(env MONO_IOMAP=all "LD_PRELOAD=$PWD/$SHIM" mono "$EXE" "$@")
+run=(env "LD_PRELOAD=$PWD/$SHIM" mono "$EXE" "$@")
 if [ -n "${DISPLAY:-}" ]; then
     "${run[@]}"
 else

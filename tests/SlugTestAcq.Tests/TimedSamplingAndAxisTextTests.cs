@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.Linq;
 using System.Threading;
 using AJPEJKFCJBCOMFAIBGOFAAOABBFBLMGFENIG;
@@ -34,13 +33,20 @@ public class TimedSamplingAndAxisTextTests
 	}
 
 	[Fact]
-	public void AnAxisBecomesOneLineOfTheHiddenFormatAndOtherValuesGoToTheBase()
+	public void AnAxisExpandsIntoMinMaxAndRangeAndAnEditThroughThemReachesTheAxis()
 	{
 		var converter = new AxisConverter();
 		var axis = new SingleLineGraph().XAxis;
+		axis.Min = 2f;
+		axis.Max = 7f;
 
-		Assert.True(converter.CanConvertTo(null, typeof(string)));
-		Assert.Equal("26004", converter.ConvertTo(null, CultureInfo.InvariantCulture, axis, typeof(string)));
-		Assert.Equal("7", converter.ConvertTo(null, CultureInfo.InvariantCulture, 7, typeof(string)));
+		Assert.True(converter.GetPropertiesSupported());
+		var properties = converter.GetProperties(axis);
+		Assert.Equal(new object[] { 2f, 7f, 5f }, new[] { "Min", "Max", "Range" }.Select(name => properties[name].GetValue(axis)));
+		Assert.True(properties["Range"].IsReadOnly);
+
+		properties["Max"].SetValue(axis, 12f);
+		Assert.Equal(12f, axis.Max);
+		Assert.Equal(10f, properties["Range"].GetValue(axis));
 	}
 }

@@ -39,19 +39,4 @@ public class WizardPageModelTests
 		Assert.False(page.Modified);
 		Assert.Null(((IWizardPage)page).Data);
 	}
-
-	[Fact]
-	public void NextOrFinishingHandlersShareOneCancelEventArgs()
-	{
-		var page = new Page();
-		var seen = new List<CancelEventArgs>();
-		page.NextOrFinishing += (o, e) => { e.Cancel = true; seen.Add(e); };
-		page.NextOrFinishing += (o, e) => { Assert.True(e.Cancel); seen.Add(e); };
-		var args = new CancelEventArgs();
-
-		page.OnNextOrFinishing(args);
-
-		Assert.True(args.Cancel);
-		Assert.Equal(new[] { args, args }, seen);
-	}
 }

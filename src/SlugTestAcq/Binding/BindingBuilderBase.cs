@@ -3,15 +3,14 @@ using System;
 namespace SlugTestAcq.Binding
 {
     /// <summary>
-    /// Options a builder is created with; none of the current bindings reads any.
+    /// Options a builder is created with.
     /// </summary>
     public class BindingOptions
     {
     }
 
     /// <summary>
-    /// What a builder returns once its binding is made (a converter from TSrc to TDst would be
-    /// added here; the current callers add none).
+    /// What a builder returns once its binding is made.
     /// </summary>
     public interface IConvertingBindingBuilder<TOwner, TSrc, TDst>
     {
@@ -25,9 +24,8 @@ namespace SlugTestAcq.Binding
     }
 
     /// <summary>
-    /// Base of the builders that bind sources to one target of an owner. The owner and options
-    /// are taken as the callers pass them; nothing reads them (the sources' events keep a binding
-    /// alive).
+    /// Base of the builders that bind sources to one target of an owner. The sources' events keep
+    /// a binding alive.
     /// </summary>
     public abstract class BindingBuilderBase<TOwner, TDst> : IConvertingBindingBuilder<TOwner, TDst, TDst>
     {

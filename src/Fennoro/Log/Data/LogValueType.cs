@@ -54,7 +54,7 @@ namespace Fennoro.Log.Data
 	public static class ColumnTypeExtensions
 	{
 		/// <summary>
-		/// No value type here has sub value types of its own, so the value types come back as given.
+		/// The value types as given, each having no sub value types of its own.
 		/// </summary>
 		public static IEnumerable<LogValueType> GetValueTypesRecursive(IEnumerable<LogValueType> valueTypes, LogType[] logTypes)
 		{

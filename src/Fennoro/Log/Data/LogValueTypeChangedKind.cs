@@ -1,7 +1,7 @@
 namespace Fennoro.Log.Data
 {
 	/// <summary>
-	/// What changed about a log value type; the code names only a change of availability.
+	/// What changed about a log value type.
 	/// </summary>
 	public enum LogValueTypeChangedKind
 	{

@@ -3,8 +3,7 @@ using System;
 namespace Fennoro.Log.Data
 {
 	/// <summary>
-	/// A log that may carry a secondary log. Logs are handed in by the caller, so the selection and
-	/// the log types are left to the derived class.
+	/// A log that may carry a secondary log; the derived class selects it and gives the log types.
 	/// </summary>
 	public abstract class Log_base
 	{

@@ -10,8 +10,8 @@ namespace Fennoro.Log.Data
 	}
 
 	/// <summary>
-	/// The kind of quantity a unit measures. The code names no kind and defines no unit (units come
-	/// from the caller, who may use any value); None is the type of a column with no unit.
+	/// The kind of quantity a unit measures: None for a column with no unit, any other value for
+	/// the caller's units.
 	/// </summary>
 	public enum UnitType
 	{

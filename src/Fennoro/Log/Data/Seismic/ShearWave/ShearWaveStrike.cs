@@ -5,8 +5,8 @@ namespace Fennoro.Log.Data.Seismic.ShearWave
 	/// <summary>
 	/// One strike of a shear-wave log, as the AcqLib serializers read it: depth in feet and one
 	/// list of samples per channel.
-	/// The code only takes the direction's first letter and prints the gain, so Direction is the
-	/// direction's name and Gain a plain integer.
+	/// Direction is the direction's name, of which the export writes the first letter; Gain is a
+	/// plain integer.
 	/// </summary>
 	public class ShearWaveStrike
 	{
