@@ -112,6 +112,19 @@ namespace DRARENEX
                 {
                     SublogLogRequestStoped(sender_log);
                 }
+                // The secondary log this log selected is released as on a change of selection.
+                LogValueTypeChangedHandlerPackValue owner;
+                if (handler_click.OldSublogValueType != null)
+                {
+                    if (mDictSLog2Value.TryGetValue(handler_click.OldSublogValueType, out owner) && owner == handler_click)
+                    {
+                        mDictSLog2Value.Remove(handler_click.OldSublogValueType);
+                    }
+                    if (!mDictLog2Value.ContainsKey(handler_click.OldSublogValueType))
+                    {
+                        SublogLogRequestStoped(handler_click.OldSublogValueType);
+                    }
+                }
             }
         }
 
@@ -177,9 +190,15 @@ namespace DRARENEX
             // The old secondary log is released before the new one is tracked, so when the
             // selection is unchanged the same log is stopped and then requested again, keeping the
             // request balanced.
+            LogValueTypeChangedHandlerPackValue owner;
             if (value.OldSublogValueType != null)
             {
-                mDictSLog2Value.Remove(value.OldSublogValueType);
+                // Only this pack's own entry is removed; a log first selected by another primary
+                // log stays with that log's pack.
+                if (mDictSLog2Value.TryGetValue(value.OldSublogValueType, out owner) && owner == value)
+                {
+                    mDictSLog2Value.Remove(value.OldSublogValueType);
+                }
                 // Updates stop only when the log is not also a primary log with its own handlers;
                 // otherwise that registration still needs them.
                 if (!mDictLog2Value.ContainsKey(value.OldSublogValueType))

@@ -146,6 +146,8 @@ namespace DigitalIO
             {
                 return;
             }
+            // go is set before the loop's thread starts, so a second start before it runs returns.
+            go = true;
             new Thread(dochecking) { IsBackground = true }.Start();
             Started?.Invoke(this, EventArgs.Empty);
             Thread.MemoryBarrier();
@@ -180,16 +182,18 @@ namespace DigitalIO
 
         private void dochecking()
         {
-            go = true;
-            id = DateTime.Now.Ticks;
-            var aid = id;
+            var aid = DateTime.Now.Ticks;
+            id = aid;
             // The interval is 1000 / _Freq whole milliseconds, so 4 Hz gives 250 ms. A frequency
             // of 0 throws, and anything above 1000 gives a zero interval.
             var interval = new TimeSpan(0, 0, 0, 0, 1000 / _Freq);
             var target = DateTime.Now + interval;
-            while (go)
+            // A loop whose id is no longer the current one ends, so a stop and a start within one
+            // interval leave one loop running.
+            while (go && id == aid)
             {
-                Thread.Sleep(target - DateTime.Now);
+                // A late tick does not wait.
+                Thread.Sleep(Math.Max(0, (int)(target - DateTime.Now).TotalMilliseconds));
                 // The target advances from the previous target, not from now, so lateness on one
                 // tick doesn't shift the later ones.
                 target += interval;

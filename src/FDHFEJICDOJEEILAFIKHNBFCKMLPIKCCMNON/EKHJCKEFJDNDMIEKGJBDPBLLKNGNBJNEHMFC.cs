@@ -105,14 +105,17 @@ namespace FDHFEJICDOJEEILAFIKHNBFCKMLPIKCCMNON
 		#region Methods
 
 		/// <summary>
-		/// Pages are disposed whatever the value of disposing, because only the current page sits
-		/// in pagePanel. The others are not child controls, so base.Dispose would not reach them.
+		/// Pages are disposed here when disposing, because only the current page sits in
+		/// pagePanel. The others are not child controls, so base.Dispose would not reach them.
 		/// </summary>
 		protected override void Dispose(bool disposing)
 		{
-			foreach (OFHBHNNGGKEAFPKLILPDDPONOJENCOGAHANM c in pages)
+			if (disposing)
 			{
-				c.Dispose();
+				foreach (OFHBHNNGGKEAFPKLILPDDPONOJENCOGAHANM c in pages)
+				{
+					c.Dispose();
+				}
 			}
 
 			if (disposing && components != null)

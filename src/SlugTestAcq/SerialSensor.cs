@@ -223,11 +223,11 @@ namespace SlugTestAcq
 
         ~SerialSensor()
         {
-            // The finalizer calls only the base Dispose. The port is not touched from the
+            // The finalizer disposes with disposing false. The port is not touched from the
             // finalizer thread.
             if (!this.disposed)
             {
-                base.Dispose();
+                this.Dispose(false);
             }
         }
 
@@ -235,6 +235,7 @@ namespace SlugTestAcq
         {
             if (disposing)
             {
+                this.disposed = true;
                 // The port is closed on a separate thread. Closing a SerialPort while a
                 // DataReceived handler is running can block the calling thread.
                 new Thread(this.ClosePort).Start();
@@ -353,19 +354,15 @@ namespace SlugTestAcq
                     int num = int.Parse(array[1], NumberStyles.HexNumber);
                     int value = int.Parse(array[2], NumberStyles.HexNumber);
                     int num2 = int.Parse(array[3], NumberStyles.HexNumber);
-                    // A checksum mismatch adds a NaN to the averaging window but does not return.
-                    // The reading is still converted and raised, and while recording it is also
-                    // added as a real sample, so one bad line takes up two window slots.
-                    if ((num + value) % 256 != num2)
-                    {
-                        this.samples.Add(float.NaN);
-                    }
+                    // A checksum mismatch makes the reading NaN. It is not raised, and while
+                    // recording it takes its one slot in the averaging window.
+                    bool valid = (num + value) % 256 == num2;
                     // The first two hex fields are joined into one number, high field first. With
                     // fields "12" and "34" the count is 0x1234 = 4660, which gives about 0.3555 V.
                     // The checksum field plays no part in the value.
-                    float num3 = (float)int.Parse(array[1] + array[2], NumberStyles.HexNumber) * 7.629511E-05f;
+                    float num3 = valid ? (float)int.Parse(array[1] + array[2], NumberStyles.HexNumber) * 7.629511E-05f : float.NaN;
                     EventHandler<float> eventHandler2 = this.valueReceived;
-                    if (eventHandler2 != null)
+                    if (valid && eventHandler2 != null)
                     {
                         eventHandler2(this, num3);
                     }
@@ -373,41 +370,44 @@ namespace SlugTestAcq
                     {
                         return;
                     }
-                    this.sampleCount += 1uL;
-                    this.samples.Add(num3);
-                    // The window length is the integer 10 / Frequency. Frequency 1 gives 10
-                    // samples, 2 gives 5 and 3 gives 3. A Frequency above 10 gives 0, which makes
-                    // every line emit an average of nothing, and zero throws
-                    // DivideByZeroException.
-                    int num4 = 10 / this.Frequency;
-                    if (this.samples.Count >= num4)
+                    lock (this.samples)
                     {
-                        IEnumerable<float> source = from x in this.samples.Take(num4)
-                            where !float.IsNaN(x)
-                            select x;
-                        float num5;
-                        // Average() throws on an empty sequence. A window made only of
-                        // bad-checksum entries therefore reports NaN.
-                        if (source.Count<float>() == 0)
+                        this.sampleCount += 1uL;
+                        this.samples.Add(num3);
+                        // The window length is the integer 10 / Frequency. Frequency 1 gives 10
+                        // samples, 2 gives 5 and 3 gives 3. A Frequency above 10 gives 0, which makes
+                        // every line emit an average of nothing, and zero throws
+                        // DivideByZeroException.
+                        int num4 = 10 / this.Frequency;
+                        if (this.samples.Count >= num4)
                         {
-                            num5 = float.NaN;
+                            IEnumerable<float> source = from x in this.samples.Take(num4)
+                                where !float.IsNaN(x)
+                                select x;
+                            float num5;
+                            // Average() throws on an empty sequence. A window made only of
+                            // bad-checksum entries therefore reports NaN.
+                            if (source.Count<float>() == 0)
+                            {
+                                num5 = float.NaN;
+                            }
+                            else
+                            {
+                                num5 = source.Average();
+                            }
+                            EventHandler<PointF> eventHandler3 = this.pointAveraged;
+                            if (eventHandler3 != null)
+                            {
+                                // The X value counts the samples since StartRecording times 0.1, which
+                                // assumes ten readings a second. After 25 samples at window 5 the
+                                // point has X = 2.5.
+                                eventHandler3(this, new PointF((float)this.sampleCount * 0.1f, num5));
+                            }
+                            // Only the samples that were averaged are dropped. Any extra entries
+                            // carry over into the next window.
+                            this.samples.RemoveRange(0, num4);
+                            return;
                         }
-                        else
-                        {
-                            num5 = source.Average();
-                        }
-                        EventHandler<PointF> eventHandler3 = this.pointAveraged;
-                        if (eventHandler3 != null)
-                        {
-                            // The X value counts the samples since StartRecording times 0.1, which
-                            // assumes ten readings a second. After 25 samples at window 5 the
-                            // point has X = 2.5.
-                            eventHandler3(this, new PointF((float)this.sampleCount * 0.1f, num5));
-                        }
-                        // Only the samples that were averaged are dropped. Any extra NaN entries
-                        // carry over into the next window.
-                        this.samples.RemoveRange(0, num4);
-                        return;
                     }
                 }
             }
@@ -463,8 +463,12 @@ namespace SlugTestAcq
 
         public void StartRecording()
         {
-            this.sampleCount = 0uL;
-            this.samples.Clear();
+            // The window is shared with the port thread that fills it.
+            lock (this.samples)
+            {
+                this.sampleCount = 0uL;
+                this.samples.Clear();
+            }
             this.recording = true;
         }
 

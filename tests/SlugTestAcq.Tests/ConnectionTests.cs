@@ -97,7 +97,7 @@ public class ConnectionTests
 	}
 
 	[Fact]
-	public void LinesAverageOverTenByFrequencyAndABadChecksumTakesTwoSlots()
+	public void LinesAverageOverTenByFrequencyAndABadChecksumTakesOneSlotUnraised()
 	{
 		using (var sensor = new SerialSensor())
 		{
@@ -119,11 +119,15 @@ public class ConnectionTests
 				line("1\t12\t34\t46\tx");
 			Assert.Equal(new PointF(0.5f, values[0]), points.Single());
 
-			// Frequency 5: a window of 2, filled by one line whose checksum should be 10.
+			// Frequency 5: a window of 2, whose first slot goes to a line whose checksum should be
+			// 10; that reading is not raised.
 			sensor.Frequency = 5;
 			sensor.StartRecording();
 			line("2\t00\t10\t99\tx");
-			Assert.Equal(new PointF(0.1f, 16 * 7.629511e-05f), points[1]);
+			Assert.Single(points);
+			line("3\t12\t34\t46\tx");
+			Assert.Equal(new PointF(0.2f, values[0]), points[1]);
+			Assert.Equal(7, values.Count);
 		}
 	}
 }

@@ -184,12 +184,12 @@ public class LogChangeNotificationTests
 		pack.RemoveLogChangedHandler(b, hb);  // b is still a's secondary
 		Assert.Equal(new[] { "+a", "+b" }, connector.Calls);
 
-		pack.RemoveLogChangedHandler(a, h2);
-		Assert.Equal(new[] { "+a", "+b", "-a" }, connector.Calls);
+		pack.RemoveLogChangedHandler(a, h2);  // a's last handler also releases its secondary
+		Assert.Equal(new[] { "+a", "+b", "-a", "-b" }, connector.Calls);
 
 		a.Select(c);                          // no longer followed
 		connector.Report(a);
-		Assert.Equal(new[] { "+a", "+b", "-a" }, connector.Calls);
+		Assert.Equal(new[] { "+a", "+b", "-a", "-b" }, connector.Calls);
 		Assert.Empty(heard);
 	}
 
@@ -200,6 +200,8 @@ public class LogChangeNotificationTests
 		pack.AddLogChangedHandler(a, Handler("a"));
 		pack.AddLogChangedHandler(b, Handler("b"));
 		pack.AddLogChangedHandler(c, Handler("c"));
+		c.Select(b);                // c selects a's secondary too, then leaves it
+		c.Select(null);
 
 		connector.Report(b);
 

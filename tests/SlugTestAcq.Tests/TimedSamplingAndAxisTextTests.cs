@@ -21,6 +21,7 @@ public class TimedSamplingAndAxisTextTests
 		checker.SetFrequency(10);
 
 		checker.Toggle();
+		checker.start();             // already running: no second loop
 		Assert.True(SpinWait.SpinUntil(() => { lock (times) return times.Count >= 3; }, 5000));
 		Assert.True(checker.Running);
 		Assert.Throws<InvalidOperationException>(() => checker.SetFrequency(4));
@@ -30,6 +31,12 @@ public class TimedSamplingAndAxisTextTests
 		Assert.Equal(new[] { "Started", "Stopped" }, events);
 		lock (times)
 			Assert.Equal(new[] { 0.1f, 0.2f, 0.3f }, times.OrderBy(t => t).Take(3));
+
+		// At 1000 Hz ticks fall behind their targets; a late tick runs at once.
+		checker.SetFrequency(1000);
+		checker.Toggle();
+		Assert.True(SpinWait.SpinUntil(() => { lock (times) return times.Count >= 1000; }, 5000));
+		checker.Toggle();
 	}
 
 	[Fact]

@@ -194,11 +194,10 @@ namespace FennoroCore.Extensions
                     // Both sides are plain columns of a ColumnValueType: the first log that
                     // defines either column type wins, and within one log the position in its
                     // column order decides. When no log has either, the raw short values of the
-                    // column types decide. Ties never return 0 here, so two distinct columns
-                    // always get a definite order.
+                    // column types decide. Columns of the same column type compare equal.
                     return compareWhere(columnType.ColumnType, columnType2.ColumnType,
                                         (lt, ct) => lt.GetColumns().ContainsKey(ct),
-                                        (lt, ct1, ct2) => lt != null ? lt.GetColOrders().IndexOf(ct1) < lt.GetColOrders().IndexOf(ct2) ? -1 : 1 : (short)ct1 < (short)ct2 ? -1 : 1);
+                                        (lt, ct1, ct2) => lt != null ? lt.GetColOrders().IndexOf(ct1).CompareTo(lt.GetColOrders().IndexOf(ct2)) : ((short)ct1).CompareTo((short)ct2));
                 }
                 else if (columnType != null)
                 {
