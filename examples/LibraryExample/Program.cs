@@ -8,8 +8,6 @@ using DRARENEX;
 using Fennoro.Data.Services;
 using Fennoro.Log.Data;
 using Fennoro.Log.Data.Optical;
-using Unit = DRARENEX.EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC;
-using UnitEntry = DRARENEX.CCDMAEMPNDBBJOMJOOKKCBKPLMOMALNCHFIB;
 
 class LengthUnit : Unit
 {
@@ -20,10 +18,10 @@ class LengthUnit : Unit
 	public LengthUnit(string symbol, double metres) { this.symbol = symbol; this.metres = metres; }
 	public override UnitType UnitType { get { return Length; } }
 	public override string Symbol { get { return symbol; } }
-	public override double PCFCDNCLKIDDMIBMMHMOOMAFBFJANJBMBDBD(Unit target) { return metres / ((LengthUnit)target).metres; }
+	public override double GetFactorTo(Unit target) { return metres / ((LengthUnit)target).metres; }
 }
 
-class WaterLevel : KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD
+class WaterLevel : MeasuredValueType
 {
 	private readonly Unit metre, foot;
 	private readonly Dictionary<Unit, UnitEntry> unitParams = new Dictionary<Unit, UnitEntry>();
@@ -31,16 +29,16 @@ class WaterLevel : KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD
 	{
 		this.metre = metre;
 		this.foot = foot;
-		unitParams[metre] = new UnitEntry { ALEKAAMGKMEMDHMEGDKBCFKCKMJFHNKLNMMH = 3 };
-		unitParams[foot] = new UnitEntry { ALEKAAMGKMEMDHMEGDKBCFKCKMJFHNKLNMMH = 2 };
+		unitParams[metre] = new UnitEntry { Precision = 3 };
+		unitParams[foot] = new UnitEntry { Precision = 2 };
 	}
 	public override string ValueTypeKey { get { return "WaterLevel"; } }
 	public override UnitType UnitType { get { return LengthUnit.Length; } }
 	public override IDictionary<Unit, UnitEntry> UnitParams { get { return unitParams; } }
 	public override string SortKey { get { return ValueTypeKey; } }
 	public override Unit GetDefaultUnit(UnitSystem system) { return system == UnitSystem.Metric ? metre : foot; }
-	public override HEMFEJDLHOEKNOKPKEKGBHGCCFBPEIOLGDKJ GetConverter() { return new KLGFGLPGBLCGKKGDPKFIKNNKAGGJOHHBIMAD(this, new FCPAPBCDOGBHDNGJLNHNJGGBGJIKHMLMLKNH()); }
-	public override double GetNativeValue(FFIMPGLJCPKHMEBEGCLKALDAOIKGILEDKCDL record) { return record[ColumnType.Depth]; }
+	public override IUnitConverter GetConverter() { return new ValueConverter(this, new DecimalFormatter()); }
+	public override double GetNativeValue(ILogRecord record) { return record[ColumnType.Depth]; }
 }
 
 class SettingsStore : IUnitSettingsCore
@@ -50,9 +48,9 @@ class SettingsStore : IUnitSettingsCore
 	public void Save() { }
 }
 
-class CustomUnits : Dictionary<string, Unit>, AJGJNIEBCJGPFNCJBDAHABMDBOFNAJHCBGMA
+class CustomUnits : Dictionary<string, Unit>, ICustomUnitCollection
 {
-	public bool TryGetValue(FIFMECHFLOKBKGDHBGNBKGDIKEBELPOFNOIF quantity, out Unit unit) { unit = null; return false; }
+	public bool TryGetValue(IQuantity quantity, out Unit unit) { unit = null; return false; }
 	public event EventHandler Cleared { add { } remove { } }
 	public event EventHandler<DeviceModel.Core.NamedUnitEventArgs> EntryChanged { add { } remove { } }
 }
@@ -65,7 +63,7 @@ static class Program
 
 		// The column catalogue registers its columns; a caller adds its own value types.
 		var registry = new LogValueTypeRegistry();
-		var columns = new DMMGENLOGBFKECDPBEJCENMEEPNHOPOHHPGP(vt => new KLGFGLPGBLCGKKGDPKFIKNNKAGGJOHHBIMAD(vt, new FCPAPBCDOGBHDNGJLNHNJGGBGJIKHMLMLKNH()), registry);
+		var columns = new ColumnCatalogue(vt => new ValueConverter(vt, new DecimalFormatter()), registry);
 		registry.Add(level);
 		Console.WriteLine("registered: " + (registry.GetValueTypeByKey("WaterLevel") == level));
 

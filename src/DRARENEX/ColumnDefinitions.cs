@@ -6,15 +6,15 @@ namespace DRARENEX
     /// <summary>
     /// The definition of a base column: its type, name and units.
     /// </summary>
-    public class JLKKNFDAKKPHDIIMBFPIGBPAPPJFGDLKMLMI
+    public class ColumnDefinition
     {
-        public ColumnType GJCDLIFHKPFIOCBECNHAEEACJOKLAGMDODEO { get; set; }
+        public ColumnType ColumnType { get; set; }
 
-        public string HLOOJPAIIPJCLGOHNLKBDJBGFPKNFOFBDDNP { get; set; }
+        public string Name { get; set; }
 
-        public CCDMAEMPNDBBJOMJOOKKCBKPLMOMALNCHFIB[] Units { get; set; }
+        public UnitEntry[] Units { get; set; }
 
-        public CCDMAEMPNDBBJOMJOOKKCBKPLMOMALNCHFIB OICJBGPEBNAAIKEMNEFLKGPDGGKJGPBNGHAD { get; set; }
+        public UnitEntry SingleUnit { get; set; }
 
         /// <summary>
         /// True unless the catalogue sets it to false.
@@ -24,56 +24,51 @@ namespace DRARENEX
         /// <summary>
         /// Sets the single unit by its label. No precision is given, so it has none (-1: no rounding).
         /// </summary>
-        public void EJJDJGLPFGCNKEPAIKADPNBEELFNCDBGJOHH(string label)
+        public void SetUnit(string label)
         {
-            OICJBGPEBNAAIKEMNEFLKGPDGGKJGPBNGHAD = new CCDMAEMPNDBBJOMJOOKKCBKPLMOMALNCHFIB { LNPIADFKIEACBEMPMJNIBFBGDAFJNLPOAGFN = label, ALEKAAMGKMEMDHMEGDKBCFKCKMJFHNKLNMMH = -1 };
+            SingleUnit = new UnitEntry { Label = label, Precision = -1 };
         }
 
         /// <summary>
         /// Sets the selectable units by their labels, in order, each with no precision (-1).
         /// </summary>
-        public void LINALAIHPOJKPHPOPOOIIJFHPFIOOKKPLDKO(string[] labels)
+        public void SetUnits(string[] labels)
         {
-            Units = labels.Select(label => new CCDMAEMPNDBBJOMJOOKKCBKPLMOMALNCHFIB { LNPIADFKIEACBEMPMJNIBFBGDAFJNLPOAGFN = label, ALEKAAMGKMEMDHMEGDKBCFKCKMJFHNKLNMMH = -1 }).ToArray();
+            Units = labels.Select(label => new UnitEntry { Label = label, Precision = -1 }).ToArray();
         }
     }
 
     /// <summary>
     /// A unit entry of a column: its label, its precision (decimals) and an extra value passed through.
     /// </summary>
-    public class CCDMAEMPNDBBJOMJOOKKCBKPLMOMALNCHFIB
+    public class UnitEntry
     {
-        public string LNPIADFKIEACBEMPMJNIBFBGDAFJNLPOAGFN { get; set; }
+        public string Label { get; set; }
 
-        public int ALEKAAMGKMEMDHMEGDKBCFKCKMJFHNKLNMMH { get; set; }
+        public int Precision { get; set; }
 
         public double JIDACBCCHNJBCOIHAJPMGOHDDHIBKPLJKLIL { get; set; }
-
-        public int Precision
-        {
-            get { return ALEKAAMGKMEMDHMEGDKBCFKCKMJFHNKLNMMH; }
-        }
     }
 
     /// <summary>
     /// The definition of a derived column: its type and name, its parent column and the relation.
     /// </summary>
-    public class KBALDPOPJNMFCMADGBOCLGFEHFFKAFDDAJKO
+    public class DerivedColumnDefinition
     {
-        public KBALDPOPJNMFCMADGBOCLGFEHFFKAFDDAJKO(ColumnType type, string name, ColumnType parent, ColumnTypeRel rel)
+        public DerivedColumnDefinition(ColumnType type, string name, ColumnType parent, ColumnTypeRel rel)
         {
-            GGFBDGILBNGBHJLNAJJILFAGIIMMBDALAFBM = type;
-            HLOOJPAIIPJCLGOHNLKBDJBGFPKNFOFBDDNP = name;
-            GLEPOAICPLCIPAGINCOEHPEBDEAOMJEBBNFG = parent;
-            CNAGOHDDLFOOLOBCEGPHDANGFKEKDNHKFBII = rel;
+            ColumnType = type;
+            Name = name;
+            Parent = parent;
+            ParentRel = rel;
         }
 
-        public ColumnType GGFBDGILBNGBHJLNAJJILFAGIIMMBDALAFBM { get; }
+        public ColumnType ColumnType { get; }
 
-        public string HLOOJPAIIPJCLGOHNLKBDJBGFPKNFOFBDDNP { get; }
+        public string Name { get; }
 
-        public ColumnType GLEPOAICPLCIPAGINCOEHPEBDEAOMJEBBNFG { get; }
+        public ColumnType Parent { get; }
 
-        public ColumnTypeRel CNAGOHDDLFOOLOBCEGPHDANGFKEKDNHKFBII { get; }
+        public ColumnTypeRel ParentRel { get; }
     }
 }

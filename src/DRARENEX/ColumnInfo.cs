@@ -9,7 +9,7 @@ namespace DRARENEX
     /// <summary>
     /// The value type of a column: the column, the base column it derives from, and how.
     /// </summary>
-    public abstract class FHEENEDKHDLMGNDJNDHJFNEICFDOCGFHMIPJ : KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD
+    public abstract class ColumnValueType : MeasuredValueType
     {
         public abstract ColumnType ColumnType { get; }
 
@@ -22,16 +22,16 @@ namespace DRARENEX
     /// The column source: a read-only map from column type to column info. Until one is stored
     /// the map is empty.
     /// </summary>
-    public abstract class DEHBCOCNJINCGNAKKGHKKOAENOECCIFPBGJB
+    public abstract class ColumnSource
     {
-        private IReadOnlyDictionary<ColumnType, FHEENEDKHDLMGNDJNDHJFNEICFDOCGFHMIPJ> columns = new ReadOnlyDictionary<ColumnType, FHEENEDKHDLMGNDJNDHJFNEICFDOCGFHMIPJ>(new Dictionary<ColumnType, FHEENEDKHDLMGNDJNDHJFNEICFDOCGFHMIPJ>());
+        private IReadOnlyDictionary<ColumnType, ColumnValueType> columns = new ReadOnlyDictionary<ColumnType, ColumnValueType>(new Dictionary<ColumnType, ColumnValueType>());
 
-        public IReadOnlyDictionary<ColumnType, FHEENEDKHDLMGNDJNDHJFNEICFDOCGFHMIPJ> CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()
+        public IReadOnlyDictionary<ColumnType, ColumnValueType> GetColumns()
         {
             return columns;
         }
 
-        protected void LOKOBIFHCHGJJNOIAAPJFKGICFHMJKFCOEJM(IReadOnlyDictionary<ColumnType, FHEENEDKHDLMGNDJNDHJFNEICFDOCGFHMIPJ> map)
+        protected void SetColumns(IReadOnlyDictionary<ColumnType, ColumnValueType> map)
         {
             columns = map;
         }
@@ -40,16 +40,16 @@ namespace DRARENEX
     /// <summary>
     /// The info of one column, built from its definition or from its parent's info.
     /// </summary>
-    public class BGLLPNEHKGIOLHGBDFHOEKAHAJOINMDCOFHG : FHEENEDKHDLMGNDJNDHJFNEICFDOCGFHMIPJ
+    public class ColumnInfo : ColumnValueType
     {
         private readonly ColumnType columnType;
         private readonly ColumnType rootColumn;
         private readonly ColumnTypeRel parentRel;
         private readonly string name;
         private readonly UnitType unitType;
-        private readonly EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC defaultUnit;
-        private readonly IDictionary<EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC, CCDMAEMPNDBBJOMJOOKKCBKPLMOMALNCHFIB> unitParams;
-        private readonly Func<KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD, HEMFEJDLHOEKNOKPKEKGBHGCCFBPEIOLGDKJ> converterFactory;
+        private readonly Unit defaultUnit;
+        private readonly IDictionary<Unit, UnitEntry> unitParams;
+        private readonly Func<MeasuredValueType, IUnitConverter> converterFactory;
 
         /// <summary>
         /// A base column: its own root, with no parent relation. Each unit label is looked up in
@@ -57,18 +57,18 @@ namespace DRARENEX
         /// default of every unit system, and its unit type is the column's. The owner is the
         /// column source that holds the info.
         /// </summary>
-        public BGLLPNEHKGIOLHGBDFHOEKAHAJOINMDCOFHG(JLKKNFDAKKPHDIIMBFPIGBPAPPJFGDLKMLMI column, DEHBCOCNJINCGNAKKGHKKOAENOECCIFPBGJB owner, Func<KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD, HEMFEJDLHOEKNOKPKEKGBHGCCFBPEIOLGDKJ> converterFactory)
+        public ColumnInfo(ColumnDefinition column, ColumnSource owner, Func<MeasuredValueType, IUnitConverter> converterFactory)
         {
-            columnType = rootColumn = column.GJCDLIFHKPFIOCBECNHAEEACJOKLAGMDODEO;
+            columnType = rootColumn = column.ColumnType;
             parentRel = ColumnTypeRel.None;
-            name = column.HLOOJPAIIPJCLGOHNLKBDJBGFPKNFOFBDDNP;
+            name = column.Name;
             this.converterFactory = converterFactory;
-            unitParams = new Dictionary<EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC, CCDMAEMPNDBBJOMJOOKKCBKPLMOMALNCHFIB>();
-            IEnumerable<CCDMAEMPNDBBJOMJOOKKCBKPLMOMALNCHFIB> entries = column.Units ?? new[] { column.OICJBGPEBNAAIKEMNEFLKGPDGGKJGPBNGHAD }.Where(u => u != null);
-            foreach (CCDMAEMPNDBBJOMJOOKKCBKPLMOMALNCHFIB entry in entries)
+            unitParams = new Dictionary<Unit, UnitEntry>();
+            IEnumerable<UnitEntry> entries = column.Units ?? new[] { column.SingleUnit }.Where(u => u != null);
+            foreach (UnitEntry entry in entries)
             {
-                EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC unit;
-                if (entry.LNPIADFKIEACBEMPMJNIBFBGDAFJNLPOAGFN != null && BFJMHJDNIFEDNJIBOJGLLGKLIHKLAGMLBIBE.DNEPEPOMGLDAIFLOILDFEJGCCCILDPGECEDP.TryGetValue(entry.LNPIADFKIEACBEMPMJNIBFBGDAFJNLPOAGFN, out unit) && !unitParams.ContainsKey(unit))
+                Unit unit;
+                if (entry.Label != null && UnitCatalogue.BySymbol.TryGetValue(entry.Label, out unit) && !unitParams.ContainsKey(unit))
                 {
                     unitParams.Add(unit, entry);
                     defaultUnit = defaultUnit ?? unit;
@@ -80,7 +80,7 @@ namespace DRARENEX
         /// <summary>
         /// A column derived from parent by rel: the parent's root, units and converter factory.
         /// </summary>
-        public BGLLPNEHKGIOLHGBDFHOEKAHAJOINMDCOFHG(ColumnType type, BGLLPNEHKGIOLHGBDFHOEKAHAJOINMDCOFHG parent, ColumnTypeRel rel, string name, DEHBCOCNJINCGNAKKGHKKOAENOECCIFPBGJB owner, Func<KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD, HEMFEJDLHOEKNOKPKEKGBHGCCFBPEIOLGDKJ> converterFactory)
+        public ColumnInfo(ColumnType type, ColumnInfo parent, ColumnTypeRel rel, string name, ColumnSource owner, Func<MeasuredValueType, IUnitConverter> converterFactory)
         {
             columnType = type;
             rootColumn = parent.rootColumn;
@@ -100,7 +100,7 @@ namespace DRARENEX
 
         public override UnitType UnitType { get { return unitType; } }
 
-        public override IDictionary<EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC, CCDMAEMPNDBBJOMJOOKKCBKPLMOMALNCHFIB> UnitParams { get { return unitParams; } }
+        public override IDictionary<Unit, UnitEntry> UnitParams { get { return unitParams; } }
 
         /// <summary>
         /// The column type's name: unique per column, as the registry's key must be.
@@ -109,38 +109,38 @@ namespace DRARENEX
 
         public override string SortKey { get { return name; } }
 
-        public override EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC GetDefaultUnit(UnitSystem system)
+        public override Unit GetDefaultUnit(UnitSystem system)
         {
             return defaultUnit;
         }
 
-        public override HEMFEJDLHOEKNOKPKEKGBHGCCFBPEIOLGDKJ GetConverter()
+        public override IUnitConverter GetConverter()
         {
             return converterFactory(this);
         }
 
-        public override double GetNativeValue(FFIMPGLJCPKHMEBEGCLKALDAOIKGILEDKCDL record)
+        public override double GetNativeValue(ILogRecord record)
         {
             return record[columnType];
         }
 
-        public FHEENEDKHDLMGNDJNDHJFNEICFDOCGFHMIPJ AIHLJNCJEOEBGEDDGGPEDDFDNAPOOLAOJGFN(ColumnType type, ColumnTypeRel rel, string name)
+        public ColumnValueType CreateDerived(ColumnType type, ColumnTypeRel rel, string name)
         {
-            return new BGLLPNEHKGIOLHGBDFHOEKAHAJOINMDCOFHG(type, this, rel, name, null, converterFactory);
+            return new ColumnInfo(type, this, rel, name, null, converterFactory);
         }
     }
 
     /// <summary>
     /// The shear-wave column and its Min, Max and Alias.
     /// </summary>
-    public class ShearWaveColumnInfo : BGLLPNEHKGIOLHGBDFHOEKAHAJOINMDCOFHG
+    public class ShearWaveColumnInfo : ColumnInfo
     {
-        public ShearWaveColumnInfo(JLKKNFDAKKPHDIIMBFPIGBPAPPJFGDLKMLMI column, DEHBCOCNJINCGNAKKGHKKOAENOECCIFPBGJB owner, Func<KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD, HEMFEJDLHOEKNOKPKEKGBHGCCFBPEIOLGDKJ> converterFactory)
+        public ShearWaveColumnInfo(ColumnDefinition column, ColumnSource owner, Func<MeasuredValueType, IUnitConverter> converterFactory)
             : base(column, owner, converterFactory)
         {
         }
 
-        public ShearWaveColumnInfo(ColumnType type, BGLLPNEHKGIOLHGBDFHOEKAHAJOINMDCOFHG parent, ColumnTypeRel rel, string name, DEHBCOCNJINCGNAKKGHKKOAENOECCIFPBGJB owner, Func<KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD, HEMFEJDLHOEKNOKPKEKGBHGCCFBPEIOLGDKJ> converterFactory)
+        public ShearWaveColumnInfo(ColumnType type, ColumnInfo parent, ColumnTypeRel rel, string name, ColumnSource owner, Func<MeasuredValueType, IUnitConverter> converterFactory)
             : base(type, parent, rel, name, owner, converterFactory)
         {
         }
@@ -149,9 +149,9 @@ namespace DRARENEX
     /// <summary>
     /// The shear-wave Vs column.
     /// </summary>
-    public class ShearWaveVsColumnInfo : BGLLPNEHKGIOLHGBDFHOEKAHAJOINMDCOFHG
+    public class ShearWaveVsColumnInfo : ColumnInfo
     {
-        public ShearWaveVsColumnInfo(JLKKNFDAKKPHDIIMBFPIGBPAPPJFGDLKMLMI column, DEHBCOCNJINCGNAKKGHKKOAENOECCIFPBGJB owner, Func<KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD, HEMFEJDLHOEKNOKPKEKGBHGCCFBPEIOLGDKJ> converterFactory)
+        public ShearWaveVsColumnInfo(ColumnDefinition column, ColumnSource owner, Func<MeasuredValueType, IUnitConverter> converterFactory)
             : base(column, owner, converterFactory)
         {
         }

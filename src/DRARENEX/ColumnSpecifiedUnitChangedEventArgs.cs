@@ -10,10 +10,10 @@ namespace DRARENEX
     public class ColumnSpecifiedUnitChangedEventArgs
     {
         public readonly ColumnType Column;
-        public readonly EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC OldUnit;
-        public readonly EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC NewUnit;
+        public readonly Unit OldUnit;
+        public readonly Unit NewUnit;
 
-        public ColumnSpecifiedUnitChangedEventArgs(ColumnType column, EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC oldUnit, EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC newUnit)
+        public ColumnSpecifiedUnitChangedEventArgs(ColumnType column, Unit oldUnit, Unit newUnit)
         {
             HIKHOFDCAAEGPINKMHKLFLEIDOIPBDFHGMGA.IMJEMHHPBDGJOOICBKEJELKPIAIPPCJKIAIN.GHHBMPLDFEGEKKFLBPABLFNKHMCAAJCBHCMH();
             Column = column;

@@ -10,10 +10,10 @@ namespace DRARENEX
     public class TypeSpecifiedUnitChangedEventArgs
     {
         public readonly UnitType UnitType;
-        public readonly EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC OldUnit;
-        public readonly EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC NewUnit;
+        public readonly Unit OldUnit;
+        public readonly Unit NewUnit;
 
-        public TypeSpecifiedUnitChangedEventArgs(UnitType unitType, EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC oldUnit, EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC newUnit)
+        public TypeSpecifiedUnitChangedEventArgs(UnitType unitType, Unit oldUnit, Unit newUnit)
         {
             HIKHOFDCAAEGPINKMHKLFLEIDOIPBDFHGMGA.IMJEMHHPBDGJOOICBKEJELKPIAIPPCJKIAIN.GHHBMPLDFEGEKKFLBPABLFNKHMCAAJCBHCMH();
             UnitType = unitType;

@@ -5,7 +5,7 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Security;
 using System;
-using KHBBMEELJJBKKGGGACMJJOIDGCOPNDLKEPFP = DeviceModel.Core.NamedUnitEventArgs;
+using DeviceModel.Core;
 
 
 namespace DRARENEX
@@ -15,7 +15,7 @@ namespace DRARENEX
     /// raises an event for each change. Only the default system and custom units are written to the
     /// settings store; type and column overrides live in memory.
     /// </summary>
-    public class UnitSettings : FennoroAppSettingsBase, HBJBDBOGFMLIIPFEBPLEHBKMOFBKGMGJHCDI
+    public class UnitSettings : FennoroAppSettingsBase, IUnitSettings
     {
         public UnitSystem DefaultUnitType
         {
@@ -59,19 +59,19 @@ namespace DRARENEX
         public event EventHandler<TypeSpecifiedUnitChangedEventArgs> DefaultTypeSpecifiedUnitChanged;
         public event EventHandler<ColumnSpecifiedUnitChangedEventArgs> DefaultColumnSpecifiedUnitChanged;
 
-        public AJGJNIEBCJGPFNCJBDAHABMDBOFNAJHCBGMA CustomUnits
+        public ICustomUnitCollection CustomUnits
         {
             get { return customUnits; }
         }
 
         private readonly IUnitSettingsCore settingsCore;
-        private readonly AJGJNIEBCJGPFNCJBDAHABMDBOFNAJHCBGMA customUnits;
-        private readonly DEHBCOCNJINCGNAKKGHKKOAENOECCIFPBGJB columnSource;
+        private readonly ICustomUnitCollection customUnits;
+        private readonly ColumnSource columnSource;
 
         private UnitSystem fallbackUnitSystem;
 
-        private Dictionary<UnitType, EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC> typeSpecifiedUnits;
-        private Dictionary<ColumnType, EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC> columnSpecifiedUnits;
+        private Dictionary<UnitType, Unit> typeSpecifiedUnits;
+        private Dictionary<ColumnType, Unit> columnSpecifiedUnits;
 
         bool fallbackUnitSystemSet;
 
@@ -79,20 +79,20 @@ namespace DRARENEX
         /// Loads saved custom units into the given collection before subscribing to its events, so
         /// the loading adds do not trigger a save back to the store.
         /// </summary>
-        public UnitSettings(IUnitSettingsCore core, AJGJNIEBCJGPFNCJBDAHABMDBOFNAJHCBGMA units, DEHBCOCNJINCGNAKKGHKKOAENOECCIFPBGJB columns)
+        public UnitSettings(IUnitSettingsCore core, ICustomUnitCollection units, ColumnSource columns)
         {
             HIKHOFDCAAEGPINKMHKLFLEIDOIPBDFHGMGA.IMJEMHHPBDGJOOICBKEJELKPIAIPPCJKIAIN.GHHBMPLDFEGEKKFLBPABLFNKHMCAAJCBHCMH();
             customUnits = units;
             settingsCore = core;
             columnSource = columns;
-            typeSpecifiedUnits = new Dictionary<UnitType, EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC>();
-            columnSpecifiedUnits = new Dictionary<ColumnType,EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC>();
+            typeSpecifiedUnits = new Dictionary<UnitType, Unit>();
+            columnSpecifiedUnits = new Dictionary<ColumnType,Unit>();
 
             if (settingsCore.CustomUnits != null)
             {
                 foreach (KeyValuePair<string, string> kvp in settingsCore.CustomUnits)
                 {
-                    ((IDictionary<string, EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC>)units).Add(kvp.Key, BFJMHJDNIFEDNJIBOJGLLGKLIHKLAGMLBIBE.DNEPEPOMGLDAIFLOILDFEJGCCCILDPGECEDP[kvp.Value]);
+                    ((IDictionary<string, Unit>)units).Add(kvp.Key, UnitCatalogue.BySymbol[kvp.Value]);
                 }
             }
 
@@ -122,14 +122,14 @@ namespace DRARENEX
         /// A non-null unit must belong to the same unit type, or this throws. Passing null keeps
         /// the key with a null value, which GetUnit treats as "use the default".
         /// </summary>
-        public void SpecifyUnit(UnitType unitType, EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC unit)
+        public void SpecifyUnit(UnitType unitType, Unit unit)
         {
             if (unit != null && unitType != unit.UnitType)
             {
                 throw new InvalidOperationException();
             }
 
-            EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC cpy = null;
+            Unit cpy = null;
 
             // Unlike the default system, the event is raised even when the new unit equals the old
             // one.
@@ -146,16 +146,16 @@ namespace DRARENEX
             DefaultTypeSpecifiedUnitChanged?.Invoke(this, new TypeSpecifiedUnitChangedEventArgs(unitType, cpy, unit));
         }
 
-        public void SpecifyUnit(ColumnType column, EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC unit)
+        public void SpecifyUnit(ColumnType column, Unit unit)
         {
             // The column's own unit type from the column source decides whether the unit fits; a
             // column missing from that source makes the lookup throw.
-            if (unit != null && columnSource.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[column].UnitType != unit.UnitType)
+            if (unit != null && columnSource.GetColumns()[column].UnitType != unit.UnitType)
             {
                 throw new InvalidOperationException();
             }
 
-            EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC cpy = null;
+            Unit cpy = null;
 
             if (columnSpecifiedUnits.ContainsKey(column))
             {
@@ -170,12 +170,12 @@ namespace DRARENEX
             DefaultColumnSpecifiedUnitChanged?.Invoke(this, new ColumnSpecifiedUnitChangedEventArgs(column, cpy, unit));
         }
 
-        public bool HasSpecifiedUnit(FIFMECHFLOKBKGDHBGNBKGDIKEBELPOFNOIF quantity)
+        public bool HasSpecifiedUnit(IQuantity quantity)
         {
             return typeSpecifiedUnits.ContainsKey(quantity.UnitType) && typeSpecifiedUnits[quantity.UnitType] != null;
         }
 
-        public EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC GetSpecifiedUnit(FIFMECHFLOKBKGDHBGNBKGDIKEBELPOFNOIF quantity)
+        public Unit GetSpecifiedUnit(IQuantity quantity)
         {
             if (!typeSpecifiedUnits.ContainsKey(quantity.UnitType))
             {
@@ -195,16 +195,16 @@ namespace DRARENEX
         /// the unit type's override, then the quantity's default for the current system. Null
         /// overrides are skipped at each step.
         /// </summary>
-        public EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC GetUnit(FIFMECHFLOKBKGDHBGNBKGDIKEBELPOFNOIF quantity)
+        public Unit GetUnit(IQuantity quantity)
         {
-            EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC unit = null;
+            Unit unit = null;
 
             if (CustomUnits.TryGetValue(quantity, out unit))
             {
                 return unit;
             }
 
-            FHEENEDKHDLMGNDJNDHJFNEICFDOCGFHMIPJ columnQuantity = quantity as FHEENEDKHDLMGNDJNDHJFNEICFDOCGFHMIPJ;
+            ColumnValueType columnQuantity = quantity as ColumnValueType;
 
             if (columnQuantity != null)
             {
@@ -227,7 +227,7 @@ namespace DRARENEX
         /// <summary>
         /// Same as GetUnit but ignores custom units and column overrides.
         /// </summary>
-        public EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC GetTypeUnit(FIFMECHFLOKBKGDHBGNBKGDIKEBELPOFNOIF quantity)
+        public Unit GetTypeUnit(IQuantity quantity)
         {
             if (typeSpecifiedUnits.ContainsKey(quantity.UnitType))
             {
@@ -250,9 +250,9 @@ namespace DRARENEX
         /// Rewrites the whole stored map on every entry change, keeping only each unit's symbol;
         /// the constructor turns symbols back into units.
         /// </summary>
-        private void OnCustomUnitsEntryChanged(object sender, KHBBMEELJJBKKGGGACMJJOIDGCOPNDLKEPFP e)
+        private void OnCustomUnitsEntryChanged(object sender, NamedUnitEventArgs e)
         {
-            settingsCore.CustomUnits = ((IEnumerable<KeyValuePair<string, EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC>>)customUnits).ToDictionary(kvp => kvp.Key, kvp => kvp.Value.Symbol);
+            settingsCore.CustomUnits = ((IEnumerable<KeyValuePair<string, Unit>>)customUnits).ToDictionary(kvp => kvp.Key, kvp => kvp.Value.Symbol);
             settingsCore.Save();
         }
     }

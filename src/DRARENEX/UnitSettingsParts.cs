@@ -1,6 +1,7 @@
 using Fennoro.Log.Data;
 using System;
 using System.Collections.Generic;
+using System.Linq.Expressions;
 
 namespace DRARENEX
 {
@@ -20,9 +21,9 @@ namespace DRARENEX
     /// The custom units, by name, which also gives the custom unit of a quantity; it tells when
     /// it is cleared and when an entry changes.
     /// </summary>
-    public interface AJGJNIEBCJGPFNCJBDAHABMDBOFNAJHCBGMA : IDictionary<string, EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC>
+    public interface ICustomUnitCollection : IDictionary<string, Unit>
     {
-        bool TryGetValue(FIFMECHFLOKBKGDHBGNBKGDIKEBELPOFNOIF quantity, out EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC unit);
+        bool TryGetValue(IQuantity quantity, out Unit unit);
 
         event EventHandler Cleared;
 
@@ -32,9 +33,9 @@ namespace DRARENEX
     /// <summary>
     /// Gives the unit to show a quantity in.
     /// </summary>
-    public interface HBJBDBOGFMLIIPFEBPLEHBKMOFBKGMGJHCDI
+    public interface IUnitSettings
     {
-        EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC GetUnit(FIFMECHFLOKBKGDHBGNBKGDIKEBELPOFNOIF quantity);
+        Unit GetUnit(IQuantity quantity);
     }
 
     /// <summary>
@@ -43,18 +44,13 @@ namespace DRARENEX
     public abstract class FennoroAppSettingsBase
     {
     }
-}
 
-namespace KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE
-{
-    using System.Linq.Expressions;
-
-    internal static class DFDHCHFBEICJNEAPPMBAMKBFKIAIOANKAAPG
+    internal static class MemberName
     {
         /// <summary>
         /// The name of the member that the expression reads.
         /// </summary>
-        public static string IIFBDJNEAOBENLOANCNJIMEKBMPGNIHJGPMM<T, TProp>(Expression<System.Func<T, TProp>> expression)
+        public static string Of<T, TProp>(Expression<System.Func<T, TProp>> expression)
         {
             return ((MemberExpression)expression.Body).Member.Name;
         }

@@ -7,7 +7,7 @@ namespace DRARENEX
     /// <summary>
     /// A unit of measure. The caller defines the units; they are compared by reference.
     /// </summary>
-    public abstract class EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC
+    public abstract class Unit
     {
         public abstract UnitType UnitType { get; }
 
@@ -16,58 +16,58 @@ namespace DRARENEX
         /// <summary>
         /// The factor that turns a value in this unit into one in target.
         /// </summary>
-        public abstract double PCFCDNCLKIDDMIBMMHMOOMAFBFJANJBMBDBD(EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC target);
+        public abstract double GetFactorTo(Unit target);
     }
 
     /// <summary>
     /// A quantity: something measured in the units of one unit type, with a default unit per system.
     /// </summary>
-    public interface FIFMECHFLOKBKGDHBGNBKGDIKEBELPOFNOIF
+    public interface IQuantity
     {
         UnitType UnitType { get; }
 
-        EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC GetDefaultUnit(UnitSystem system);
+        Unit GetDefaultUnit(UnitSystem system);
     }
 
     /// <summary>
     /// The unit catalogue, by symbol (column unit labels are looked up in it too). It starts
     /// empty; whoever defines units lists them here.
     /// </summary>
-    public static class BFJMHJDNIFEDNJIBOJGLLGKLIHKLAGMLBIBE
+    public static class UnitCatalogue
     {
-        public static readonly Dictionary<string, EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC> DNEPEPOMGLDAIFLOILDFEJGCCCILDPGECEDP = new Dictionary<string, EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC>();
+        public static readonly Dictionary<string, Unit> BySymbol = new Dictionary<string, Unit>();
     }
 
     /// <summary>
     /// A log value type measured in units: its unit type, default units, the precision of each of
     /// its units, and a converter for it.
     /// </summary>
-    public abstract class KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD : LogValueType, FIFMECHFLOKBKGDHBGNBKGDIKEBELPOFNOIF
+    public abstract class MeasuredValueType : LogValueType, IQuantity
     {
         public abstract UnitType UnitType { get; }
 
-        public abstract IDictionary<EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC, CCDMAEMPNDBBJOMJOOKKCBKPLMOMALNCHFIB> UnitParams { get; }
+        public abstract IDictionary<Unit, UnitEntry> UnitParams { get; }
 
         public abstract string SortKey { get; }
 
-        public EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC EnglishUnit
+        public Unit EnglishUnit
         {
             get { return GetDefaultUnit(UnitSystem.Imperial); }
         }
 
-        public EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC MetricUnit
+        public Unit MetricUnit
         {
             get { return GetDefaultUnit(UnitSystem.Metric); }
         }
 
-        public abstract EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC GetDefaultUnit(UnitSystem system);
+        public abstract Unit GetDefaultUnit(UnitSystem system);
 
-        public abstract HEMFEJDLHOEKNOKPKEKGBHGCCFBPEIOLGDKJ GetConverter();
+        public abstract IUnitConverter GetConverter();
 
         /// <summary>
         /// The value of this value type in a record, in the native unit.
         /// </summary>
-        public abstract double GetNativeValue(FFIMPGLJCPKHMEBEGCLKALDAOIKGILEDKCDL record);
+        public abstract double GetNativeValue(ILogRecord record);
 
         /// <summary>
         /// A log has this value type when its log type has it among its columns.
@@ -82,13 +82,13 @@ namespace DRARENEX
     /// Converts the values of one value type between its native unit and a chosen unit. The two
     /// properties are declared here itself: the converter looks their getters up on this type.
     /// </summary>
-    public interface HEMFEJDLHOEKNOKPKEKGBHGCCFBPEIOLGDKJ
+    public interface IUnitConverter
     {
         UnitSystem NativeUnitSystem { get; set; }
 
-        EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC CurrentUnit { get; set; }
+        Unit CurrentUnit { get; set; }
 
-        KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD ValueType { get; }
+        MeasuredValueType ValueType { get; }
 
         double ConvertFromNative(double value);
 
@@ -98,15 +98,15 @@ namespace DRARENEX
     /// <summary>
     /// Formats a number with a given count of decimals.
     /// </summary>
-    public interface OEAEJDAPFEHFIHACLJFEFPBHADFKCNHHFFHN
+    public interface INumberFormatter
     {
-        string HDJOHALKNMNFINBKPNIEENKIMKAJPCAIPONC(double value, int digits, System.IFormatProvider fp);
+        string Format(double value, int digits, System.IFormatProvider fp);
     }
 
     /// <summary>
     /// A record of a log: its log type and the native value of each of its columns.
     /// </summary>
-    public interface FFIMPGLJCPKHMEBEGCLKALDAOIKGILEDKCDL
+    public interface ILogRecord
     {
         LogType LogType { get; }
 
@@ -117,9 +117,9 @@ namespace DRARENEX
     /// The general part of a log type; it also is the source a converter takes its native unit
     /// system from.
     /// </summary>
-    public interface IHCAOJBIEDDAAJCIJOOJFBHNGPNMPLMNKLOP
+    public interface IGeneralLogType
     {
-        UnitSystem ILFJJIHEPPGMOEPINGHFNECPDMAGDCCIKILN();
+        UnitSystem GetUnitSystem();
 
         ColumnType GetXAxisGeneral();
 

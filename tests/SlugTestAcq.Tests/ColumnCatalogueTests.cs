@@ -5,16 +5,13 @@ using Fennoro.Data.Services;
 using Fennoro.Log.Data;
 using FennoroCore.Extensions;
 using Xunit;
-using Catalogue = DRARENEX.DMMGENLOGBFKECDPBEJCENMEEPNHOPOHHPGP;
-using ColumnInfo = DRARENEX.FHEENEDKHDLMGNDJNDHJFNEICFDOCGFHMIPJ;
-using Vt = DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD;
 
 [Collection("unit catalogue")]
 public class ColumnCatalogueTests
 {
-	static IReadOnlyDictionary<ColumnType, ColumnInfo> Columns(LogValueTypeRegistry registry = null)
+	static IReadOnlyDictionary<ColumnType, ColumnValueType> Columns(LogValueTypeRegistry registry = null)
 	{
-		return new Catalogue(vt => null, registry ?? new LogValueTypeRegistry()).CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG();
+		return new ColumnCatalogue(vt => null, registry ?? new LogValueTypeRegistry()).GetColumns();
 	}
 
 	[Fact]
@@ -23,8 +20,8 @@ public class ColumnCatalogueTests
 		// The depth column's labels are the string table's ids 6230 and 6238.
 		var foot = new TUnit { Type = (UnitType)1 };
 		var metre = new TUnit { Type = (UnitType)1 };
-		BFJMHJDNIFEDNJIBOJGLLGKLIHKLAGMLBIBE.DNEPEPOMGLDAIFLOILDFEJGCCCILDPGECEDP["6230"] = foot;
-		BFJMHJDNIFEDNJIBOJGLLGKLIHKLAGMLBIBE.DNEPEPOMGLDAIFLOILDFEJGCCCILDPGECEDP["6238"] = metre;
+		UnitCatalogue.BySymbol["6230"] = foot;
+		UnitCatalogue.BySymbol["6238"] = metre;
 		var registry = new LogValueTypeRegistry();
 		var map = Columns(registry);
 
@@ -46,7 +43,7 @@ public class ColumnCatalogueTests
 		Assert.Equal(UnitType.None, map[ColumnType.Temp].UnitType);
 		Assert.Null(map[ColumnType.Temp].GetDefaultUnit(UnitSystem.Imperial));
 
-		var registered = registry.GetLogValueTypes().Cast<ColumnInfo>().ToList();
+		var registered = registry.GetLogValueTypes().Cast<ColumnValueType>().ToList();
 		Assert.Equal(129, registered.Count);
 		Assert.DoesNotContain(registered, c => c.ParentRel == ColumnTypeRel.ConvUnits);
 		Assert.Same(depth, registry.GetValueTypeByKey("Depth"));
@@ -147,12 +144,12 @@ public class ColumnCatalogueTests
 	public void OrderByLogsTakesTheFirstLogHavingEitherThenItsOrderThenColumnTypesThenSortKeys()
 	{
 		var map = Columns();
-		Vt a = new TMeasured { Key = "z" }, b = new TMeasured { Key = "b" }, c = new TMeasured { Key = "a" };
+		MeasuredValueType a = new TMeasured { Key = "z" }, b = new TMeasured { Key = "b" }, c = new TMeasured { Key = "a" };
 		var first = new TLogType { Columns = { [ColumnType.Flow] = map[ColumnType.Flow], [ColumnType.Depth] = map[ColumnType.Depth] }, Orders = { ColumnType.Flow, ColumnType.Depth } };
 		var second = new TLogType { Columns = { [ColumnType.Temp] = map[ColumnType.Temp], [ColumnType.Red] = a } };
-		var query = new Vt[] { b, map[ColumnType.Line], map[ColumnType.Hpt], c, a, map[ColumnType.Temp], map[ColumnType.Depth], map[ColumnType.Flow] };
+		var query = new MeasuredValueType[] { b, map[ColumnType.Line], map[ColumnType.Hpt], c, a, map[ColumnType.Temp], map[ColumnType.Depth], map[ColumnType.Flow] };
 
-		var expected = new Vt[] { map[ColumnType.Flow], map[ColumnType.Depth], map[ColumnType.Temp], a, map[ColumnType.Hpt], map[ColumnType.Line], c, b };
+		var expected = new MeasuredValueType[] { map[ColumnType.Flow], map[ColumnType.Depth], map[ColumnType.Temp], a, map[ColumnType.Hpt], map[ColumnType.Line], c, b };
 		Assert.Equal(expected, query.OrderByLogs(first, null, second));
 	}
 }

@@ -5,8 +5,6 @@ using System.Collections.Generic;
 using DRARENEX;
 using Fennoro.Log.Data;
 using FennoroCore.Extensions;
-using Unit = DRARENEX.EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC;
-using Vt = DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD;
 
 class TUnit : Unit
 {
@@ -15,14 +13,14 @@ class TUnit : Unit
 	public string Sym = "";
 	public override UnitType UnitType => Type;
 	public override string Symbol => Sym;
-	public override double PCFCDNCLKIDDMIBMMHMOOMAFBFJANJBMBDBD(Unit target) => Scale / ((TUnit)target).Scale;
+	public override double GetFactorTo(Unit target) => Scale / ((TUnit)target).Scale;
 }
 
-class TGeneral : IHCAOJBIEDDAAJCIJOOJFBHNGPNMPLMNKLOP
+class TGeneral : IGeneralLogType
 {
 	public ColumnType X;
 	public UnitSystem System;
-	public UnitSystem ILFJJIHEPPGMOEPINGHFNECPDMAGDCCIKILN() => System;
+	public UnitSystem GetUnitSystem() => System;
 	public ColumnType GetXAxisGeneral() => X;
 	public ColumnType GetColumnType() => X;
 }
@@ -32,7 +30,7 @@ class TLogType : LogType
 	public TGeneral G = new TGeneral();
 	public Dictionary<ColumnType, LogValueType> Columns = new Dictionary<ColumnType, LogValueType>();
 	public List<ColumnType> Orders = new List<ColumnType>();
-	public override IHCAOJBIEDDAAJCIJOOJFBHNGPNMPLMNKLOP General => G;
+	public override IGeneralLogType General => G;
 	public override IDictionary<ColumnType, LogValueType> GetColumns() => Columns;
 	public override IList<ColumnType> GetColOrders() => Orders;
 }
@@ -78,22 +76,22 @@ class TVelocity : VelocityValueType
 }
 
 // A value type measured in units that is not a column.
-class TMeasured : Vt
+class TMeasured : MeasuredValueType
 {
 	public string Key;
 	public UnitType Type;
 	public Unit Imperial, Metric;
-	public Dictionary<Unit, CCDMAEMPNDBBJOMJOOKKCBKPLMOMALNCHFIB> Params = new Dictionary<Unit, CCDMAEMPNDBBJOMJOOKKCBKPLMOMALNCHFIB>();
+	public Dictionary<Unit, UnitEntry> Params = new Dictionary<Unit, UnitEntry>();
 	public override string ValueTypeKey => Key;
 	public override UnitType UnitType => Type;
-	public override IDictionary<Unit, CCDMAEMPNDBBJOMJOOKKCBKPLMOMALNCHFIB> UnitParams => Params;
+	public override IDictionary<Unit, UnitEntry> UnitParams => Params;
 	public override string SortKey => Key;
 	public override Unit GetDefaultUnit(UnitSystem system) => system == UnitSystem.Imperial ? Imperial : Metric;
-	public override HEMFEJDLHOEKNOKPKEKGBHGCCFBPEIOLGDKJ GetConverter() => new KLGFGLPGBLCGKKGDPKFIKNNKAGGJOHHBIMAD(this, new FCPAPBCDOGBHDNGJLNHNJGGBGJIKHMLMLKNH());
-	public override double GetNativeValue(FFIMPGLJCPKHMEBEGCLKALDAOIKGILEDKCDL record) => double.NaN;
+	public override IUnitConverter GetConverter() => new ValueConverter(this, new DecimalFormatter());
+	public override double GetNativeValue(ILogRecord record) => double.NaN;
 }
 
-class TRecord : FFIMPGLJCPKHMEBEGCLKALDAOIKGILEDKCDL
+class TRecord : ILogRecord
 {
 	public LogType Type;
 	public Dictionary<ColumnType, double> Values = new Dictionary<ColumnType, double>();
@@ -110,9 +108,9 @@ class TStore : IUnitSettingsCore
 }
 
 // Custom units of a quantity are those under the key of its value type.
-class TCustomUnits : Dictionary<string, Unit>, AJGJNIEBCJGPFNCJBDAHABMDBOFNAJHCBGMA
+class TCustomUnits : Dictionary<string, Unit>, ICustomUnitCollection
 {
-	public bool TryGetValue(FIFMECHFLOKBKGDHBGNBKGDIKEBELPOFNOIF quantity, out Unit unit) => TryGetValue(((Vt)quantity).ValueTypeKey, out unit);
+	public bool TryGetValue(IQuantity quantity, out Unit unit) => TryGetValue(((MeasuredValueType)quantity).ValueTypeKey, out unit);
 	public event EventHandler Cleared;
 	public event EventHandler<DeviceModel.Core.NamedUnitEventArgs> EntryChanged;
 	public void Set(string name, Unit unit) { this[name] = unit; EntryChanged?.Invoke(this, new DeviceModel.Core.NamedUnitEventArgs(name, unit)); }

@@ -7,29 +7,23 @@ using Fennoro.Data.Services;
 using Fennoro.Log.Data;
 using FennoroCore.Extensions;
 using Xunit;
-using Catalogue = DRARENEX.DMMGENLOGBFKECDPBEJCENMEEPNHOPOHHPGP;
-using Converter = DRARENEX.KLGFGLPGBLCGKKGDPKFIKNNKAGGJOHHBIMAD;
-using Formatter = DRARENEX.FCPAPBCDOGBHDNGJLNHNJGGBGJIKHMLMLKNH;
-using Ext = DRARENEX.FNCLHFBKNMMIIOOHOADAOKAEIFLOOGGGLPDL;
-using Quantity = DRARENEX.FIFMECHFLOKBKGDHBGNBKGDIKEBELPOFNOIF;
-using Unit = DRARENEX.EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC;
 
 [Collection("unit catalogue")]
 public class UnitSettingsTests
 {
 	static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
-	static readonly Dictionary<string, Unit> Known = BFJMHJDNIFEDNJIBOJGLLGKLIHKLAGMLBIBE.DNEPEPOMGLDAIFLOILDFEJGCCCILDPGECEDP;
+	static readonly Dictionary<string, Unit> Known = UnitCatalogue.BySymbol;
 	static readonly UnitType Length = (UnitType)1, Pressure = (UnitType)2;
 	// The depth column's labels are the string table's ids 6230 and 6238; the hpt column's 6454 and 6464.
 	readonly TUnit foot = new TUnit { Type = Length, Scale = 0.3048, Sym = "ft" }, metre = new TUnit { Type = Length, Sym = "m" };
 	readonly TUnit psi = new TUnit { Type = Pressure, Sym = "psi" }, kpa = new TUnit { Type = Pressure, Sym = "kPa" };
-	readonly Catalogue columns;
+	readonly ColumnCatalogue columns;
 
 	public UnitSettingsTests()
 	{
 		Known["6230"] = foot; Known["6238"] = metre; Known["6454"] = psi; Known["6464"] = kpa;
 		Known["ft"] = foot;
-		columns = new Catalogue(vt => new Converter(vt, new Formatter()), new LogValueTypeRegistry());
+		columns = new ColumnCatalogue(vt => new ValueConverter(vt, new DecimalFormatter()), new LogValueTypeRegistry());
 	}
 
 	UnitSettings Settings(TStore store = null, TCustomUnits custom = null)
@@ -40,8 +34,8 @@ public class UnitSettingsTests
 	class Changed : DeviceModel.Core.UnitsChangedEventArgs
 	{
 		public Changed(UnitSettings settings) : base(settings) { }
-		public override bool UnitHasChanged(Quantity quantity) => false;
-		public override Unit GetOldUnit(Quantity quantity) => null;
+		public override bool UnitHasChanged(IQuantity quantity) => false;
+		public override Unit GetOldUnit(IQuantity quantity) => null;
 	}
 
 	[Fact]
@@ -70,7 +64,7 @@ public class UnitSettingsTests
 	{
 		var custom = new TCustomUnits();
 		var settings = Settings(custom: custom);
-		var hptMin = columns.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[ColumnType.HptMin];
+		var hptMin = columns.GetColumns()[ColumnType.HptMin];
 		var typeEvents = new List<TypeSpecifiedUnitChangedEventArgs>();
 		settings.DefaultTypeSpecifiedUnitChanged += (s, e) => typeEvents.Add(e);
 
@@ -120,9 +114,9 @@ public class UnitSettingsTests
 	{
 		var yard = new TUnit { Type = Length, Scale = 0.9144 };
 		var vt = new TMeasured { Type = Length, Imperial = foot, Metric = metre };
-		vt.Params[foot] = new CCDMAEMPNDBBJOMJOOKKCBKPLMOMALNCHFIB { ALEKAAMGKMEMDHMEGDKBCFKCKMJFHNKLNMMH = 2 };
-		vt.Params[metre] = new CCDMAEMPNDBBJOMJOOKKCBKPLMOMALNCHFIB { ALEKAAMGKMEMDHMEGDKBCFKCKMJFHNKLNMMH = 3 };
-		var converter = new Converter(vt, new Formatter());
+		vt.Params[foot] = new UnitEntry { Precision = 2 };
+		vt.Params[metre] = new UnitEntry { Precision = 3 };
+		var converter = new ValueConverter(vt, new DecimalFormatter());
 		var changed = new List<string>();
 		converter.PropertyChanged += (s, e) => changed.Add(e.PropertyName);
 
@@ -133,7 +127,7 @@ public class UnitSettingsTests
 		Assert.Equal(32.81, converter.ConvertFromNative(10));
 		Assert.Equal(10.0, converter.ConvertToNative(32.81));
 		Assert.True(double.IsNaN(converter.ConvertFromNative(double.NaN)));
-		Assert.Equal(new Formatter().HDJOHALKNMNFINBKPNIEENKIMKAJPCAIPONC(1.5, 2, Inv), converter.FormatConvertedValue(1.5, Inv));
+		Assert.Equal(new DecimalFormatter().Format(1.5, 2, Inv), converter.FormatConvertedValue(1.5, Inv));
 		// The yard has no precision for this value type (-1): no rounding.
 		converter.CurrentUnit = yard;
 		Assert.Equal(10 / 0.9144, converter.ConvertFromNative(10));
@@ -144,12 +138,12 @@ public class UnitSettingsTests
 	[Fact]
 	public void FormatterUsesTheDecimalTableTheNaNTextAndTheDefaultFormatForNegativeDigits()
 	{
-		var formatter = new Formatter();
+		var formatter = new DecimalFormatter();
 
-		Assert.Equal("12392", formatter.HDJOHALKNMNFINBKPNIEENKIMKAJPCAIPONC(double.NaN, 2, Inv));
-		Assert.Equal(1.25.ToString(), formatter.HDJOHALKNMNFINBKPNIEENKIMKAJPCAIPONC(1.25, -1, Inv));
-		Assert.Equal(7.5.ToString("12376" + "12386" + "12386", Inv), formatter.HDJOHALKNMNFINBKPNIEENKIMKAJPCAIPONC(7.5, 3, Inv));
-		Assert.Throws<IndexOutOfRangeException>(() => formatter.HDJOHALKNMNFINBKPNIEENKIMKAJPCAIPONC(7.5, 16, Inv));
+		Assert.Equal("12392", formatter.Format(double.NaN, 2, Inv));
+		Assert.Equal(1.25.ToString(), formatter.Format(1.25, -1, Inv));
+		Assert.Equal(7.5.ToString("12376" + "12386" + "12386", Inv), formatter.Format(7.5, 3, Inv));
+		Assert.Throws<IndexOutOfRangeException>(() => formatter.Format(7.5, 16, Inv));
 	}
 
 	[Fact]
@@ -157,16 +151,16 @@ public class UnitSettingsTests
 	{
 		var settings = Settings();
 		settings.SpecifyUnit(ColumnType.Depth, metre);
-		var converter = columns.CFPMDLDHBNOHNGCKNFGKFDBDNJLJEEHHODIG()[ColumnType.Depth].GetConverter();
+		var converter = columns.GetColumns()[ColumnType.Depth].GetConverter();
 		var type = new TLogType { G = { System = UnitSystem.Metric } };
 		var record = new TRecord { Type = type, Values = { [ColumnType.Depth] = 10 } };
 
-		Ext.ENKLEDJMALAEEFEJBCHONIEHMHDGKEKECPOC(converter, new TGeneral { System = UnitSystem.Imperial }, settings);
+		UnitConverterExtensions.UseUnits(converter, new TGeneral { System = UnitSystem.Imperial }, settings);
 		Assert.Same(metre, converter.CurrentUnit);
-		Assert.Equal(3.048f, Ext.ENJAIPPJNKELNDKOPBDAKPADDPFLLBGMBLPB(converter, record));
+		Assert.Equal(3.048f, UnitConverterExtensions.GetRecordValue(converter, record));
 		Assert.Equal(UnitSystem.Metric, converter.NativeUnitSystem);
-		Assert.Equal(converter.FormatConvertedValue(3.048, Inv), Ext.MDHEAMFBKOHHKBNIONMFDOILNDAJDDFJHBGF(converter, 10));
-		Assert.Equal(converter.FormatConvertedValue(10, Inv), Ext.FCFAAIPLFDFNIMFPLFDMFGBBCIIBODCMJLFG(converter, 10));
+		Assert.Equal(converter.FormatConvertedValue(3.048, Inv), UnitConverterExtensions.FormatNativeValue(converter, 10));
+		Assert.Equal(converter.FormatConvertedValue(10, Inv), UnitConverterExtensions.FormatValue(converter, 10));
 	}
 
 	[Fact]

@@ -1,4 +1,4 @@
-using Unit = DRARENEX.EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC;
+using DRARENEX;
 namespace DeviceModel.Core
 {
     /// <summary>

@@ -1,6 +1,5 @@
-using Unit = DRARENEX.EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC;
-using Quantity = DRARENEX.FIFMECHFLOKBKGDHBGNBKGDIKEBELPOFNOIF;
-using UnitSettings = DRARENEX.UnitSettings;
+using DRARENEX;
+using Quantity = DRARENEX.IQuantity;
 namespace DeviceModel.Core
 {
     /// <summary>

@@ -1,12 +1,11 @@
 using System.Collections.Generic;
 using System.Linq;
-using IColumn = DRARENEX.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD;
-using IUnitConverter = DRARENEX.HEMFEJDLHOEKNOKPKEKGBHGCCFBPEIOLGDKJ;
-using IUnitProvider = DRARENEX.EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC;
+using IColumn = DRARENEX.MeasuredValueType;
+using DRARENEX;
+using IUnitProvider = DRARENEX.Unit;
 using Fennoro.Log.Data;
-using IUnitData = DRARENEX.CCDMAEMPNDBBJOMJOOKKCBKPLMOMALNCHFIB;
+using IUnitData = DRARENEX.UnitEntry;
 using System.Runtime.CompilerServices;
-using ColumnValueType = DRARENEX.FHEENEDKHDLMGNDJNDHJFNEICFDOCGFHMIPJ;
 using ILog = Fennoro.Log.Data.LogType;
 using System;
 

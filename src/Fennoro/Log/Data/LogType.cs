@@ -22,7 +22,7 @@ namespace Fennoro.Log.Data
 	/// </summary>
 	public abstract class LogType
 	{
-		public abstract DRARENEX.IHCAOJBIEDDAAJCIJOOJFBHNGPNMPLMNKLOP General { get; }
+		public abstract DRARENEX.IGeneralLogType General { get; }
 
 		public abstract IDictionary<ColumnType, LogValueType> GetColumns();
 

@@ -9,23 +9,23 @@ namespace DRARENEX
     /// Converts one value type between native and chosen units, caching the factor and decimal
     /// count until a unit setting changes.
     /// </summary>
-    public sealed class KLGFGLPGBLCGKKGDPKFIKNNKAGGJOHHBIMAD :
-        HEMFEJDLHOEKNOKPKEKGBHGCCFBPEIOLGDKJ,
+    public sealed class ValueConverter :
+        IUnitConverter,
         INotifyPropertyChanged
     {
-        private readonly KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD valueType;
-        private OEAEJDAPFEHFIHACLJFEFPBHADFKCNHHFFHN formatter;
+        private readonly MeasuredValueType valueType;
+        private INumberFormatter formatter;
         private bool isDirty;
         private bool needsConversion;
         private double conversionFactor;
         private int decimals;
         private Fennoro.Log.Data.UnitSystem nativeUnitSystem;
-        private EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC currentUnit;
+        private Unit currentUnit;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public KLGFGLPGBLCGKKGDPKFIKNNKAGGJOHHBIMAD(
-          KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD valueType,
-          OEAEJDAPFEHFIHACLJFEFPBHADFKCNHHFFHN formatter)
+        public ValueConverter(
+          MeasuredValueType valueType,
+          INumberFormatter formatter)
         {
             HIKHOFDCAAEGPINKMHKLFLEIDOIPBDFHGMGA.IMJEMHHPBDGJOOICBKEJELKPIAIPPCJKIAIN.GHHBMPLDFEGEKKFLBPABLFNKHMCAAJCBHCMH();
             // Starts dirty so the first conversion or format builds the cached factor and
@@ -55,15 +55,15 @@ namespace DRARENEX
                 // Marking dirty defers rebuilding the factor to the next conversion or format
                 // call.
                 this.isDirty = true;
-                ParameterExpression parameterExpression = Expression.Parameter(typeof(HEMFEJDLHOEKNOKPKEKGBHGCCFBPEIOLGDKJ), EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(12324));
-                this.OnPropertyChanged<Fennoro.Log.Data.UnitSystem>(Expression.Lambda<Func<HEMFEJDLHOEKNOKPKEKGBHGCCFBPEIOLGDKJ, Fennoro.Log.Data.UnitSystem>>((Expression)Expression.Property((Expression)parameterExpression, typeof(HEMFEJDLHOEKNOKPKEKGBHGCCFBPEIOLGDKJ).GetMethod("get_NativeUnitSystem", new Type[0])), new ParameterExpression[1]
+                ParameterExpression parameterExpression = Expression.Parameter(typeof(IUnitConverter), EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(12324));
+                this.OnPropertyChanged<Fennoro.Log.Data.UnitSystem>(Expression.Lambda<Func<IUnitConverter, Fennoro.Log.Data.UnitSystem>>((Expression)Expression.Property((Expression)parameterExpression, typeof(IUnitConverter).GetMethod("get_NativeUnitSystem", new Type[0])), new ParameterExpression[1]
                 {
           parameterExpression
                 }));
             }
         }
 
-        public KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD ValueType
+        public MeasuredValueType ValueType
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
@@ -72,7 +72,7 @@ namespace DRARENEX
             }
         }
 
-        public EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC CurrentUnit
+        public Unit CurrentUnit
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
@@ -93,8 +93,8 @@ namespace DRARENEX
                 // Unlike NativeUnitSystem, assigning the same unit still marks dirty and notifies.
                 this.currentUnit = value;
                 this.isDirty = true;
-                ParameterExpression parameterExpression = Expression.Parameter(typeof(HEMFEJDLHOEKNOKPKEKGBHGCCFBPEIOLGDKJ), EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(12364));
-                this.OnPropertyChanged<EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC>(Expression.Lambda<Func<HEMFEJDLHOEKNOKPKEKGBHGCCFBPEIOLGDKJ, EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC>>((Expression)Expression.Property((Expression)parameterExpression, typeof(HEMFEJDLHOEKNOKPKEKGBHGCCFBPEIOLGDKJ).GetMethod("get_CurrentUnit", new Type[0])), new ParameterExpression[1]
+                ParameterExpression parameterExpression = Expression.Parameter(typeof(IUnitConverter), EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(12364));
+                this.OnPropertyChanged<Unit>(Expression.Lambda<Func<IUnitConverter, Unit>>((Expression)Expression.Property((Expression)parameterExpression, typeof(IUnitConverter).GetMethod("get_CurrentUnit", new Type[0])), new ParameterExpression[1]
                 {
           parameterExpression
                 }));
@@ -143,18 +143,18 @@ namespace DRARENEX
         {
             if (this.isDirty)
                 this.UpdateConversion();
-            return this.formatter.HDJOHALKNMNFINBKPNIEENKIMKAJPCAIPONC(value, this.decimals, provider);
+            return this.formatter.Format(value, this.decimals, provider);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void UpdateConversion()
         {
-            EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC defaultUnit = this.ValueType.GetDefaultUnit(this.NativeUnitSystem);
+            Unit defaultUnit = this.ValueType.GetDefaultUnit(this.NativeUnitSystem);
             // Reference comparison: the current unit must be the same instance as the default for
             // conversion to be skipped.
             this.needsConversion = !ReferenceEquals(this.CurrentUnit, defaultUnit);
             if (this.needsConversion)
-                this.conversionFactor = defaultUnit.PCFCDNCLKIDDMIBMMHMOOMAFBFJANJBMBDBD(this.CurrentUnit);
+                this.conversionFactor = defaultUnit.GetFactorTo(this.CurrentUnit);
             this.decimals = FennoroCore.Extensions.ValueTypeExtVtx.GetPrecision(this.ValueType, this.CurrentUnit);
             // Cleared last so a throw above leaves the cache dirty and it is rebuilt next time.
             this.isDirty = false;
@@ -164,13 +164,13 @@ namespace DRARENEX
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnPropertyChanged<TProp>(
-          Expression<Func<HEMFEJDLHOEKNOKPKEKGBHGCCFBPEIOLGDKJ, TProp>> propExpr)
+          Expression<Func<IUnitConverter, TProp>> propExpr)
         {
             // Copying the handler is not done, so a handler removed on another thread between the
             // check and the call could leave a null invocation.
             if (this.PropertyChanged == null)
                 return;
-            this.PropertyChanged((object)this, new PropertyChangedEventArgs(KODIKEMAJADDEMECIFOHAOFBGPJHHMJDMOKE.DFDHCHFBEICJNEAPPMBAMKBFKIAIOANKAAPG.IIFBDJNEAOBENLOANCNJIMEKBMPGNIHJGPMM(propExpr)));
+            this.PropertyChanged((object)this, new PropertyChangedEventArgs(MemberName.Of(propExpr)));
         }
     }
 }

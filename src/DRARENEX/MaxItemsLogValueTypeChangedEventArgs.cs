@@ -1,13 +1,13 @@
 namespace DRARENEX
 {
-    public class GMBEJJCBJHBLEDIKEKDLNINLLDEEOKLADLGF : Fennoro.Data.Services.LogValueTypeChangedEventArgs
+    public class MaxItemsLogValueTypeChangedEventArgs : Fennoro.Data.Services.LogValueTypeChangedEventArgs
     {
         /// <summary>
         /// Upper item count set once at construction; no check on zero or negative values.
         /// </summary>
         private int maxItemsCount;
 
-        public int GDAMCHDLGMKLCIJFLCIKBGPCGBMHNBNKACKC()
+        public int GetMaxItemsCount()
         {
             int count = this.maxItemsCount;
             return count;
@@ -18,10 +18,10 @@ namespace DRARENEX
             this.maxItemsCount = value;
         }
 
-        public GMBEJJCBJHBLEDIKEKDLNINLLDEEOKLADLGF(
+        public MaxItemsLogValueTypeChangedEventArgs(
           Fennoro.Log.Data.LogValueTypeChangedKind kind,
           Fennoro.Log.Data.LogInstance log,
-          KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD valueType,
+          MeasuredValueType valueType,
           int maxItemsCount)
           : base(kind, log, valueType)
         {
