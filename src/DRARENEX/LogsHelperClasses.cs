@@ -72,16 +72,16 @@ namespace DRARENEX
                     SublogLogRequested(sender_log);
                 }
 
-                var handler_click = new LogValueTypeChangedHandlerPackValue
+                var pack = new LogValueTypeChangedHandlerPackValue
                 {
                     Sender_Log = sender_log,
                     Holder = this
                 };
-                handler_click.Handlers += handler;
-                mDictLog2Value.Add(sender_log, handler_click);
+                pack.Handlers += handler;
+                mDictLog2Value.Add(sender_log, pack);
                 // Must run after the Add, so a secondary log equal to sender_log is seen as
                 // primary and not requested again.
-                ChangeSecondarySubLogs(handler_click);
+                ChangeSecondarySubLogs(pack);
                 sender_log.SecondaryLogChanged += SenderLog_SecondaryLogChanged;
             }
             else
@@ -99,11 +99,11 @@ namespace DRARENEX
                 return;
             }
 
-            var handler_click = mDictLog2Value[sender_log];
-            handler_click.Handlers -= handler;
+            var pack = mDictLog2Value[sender_log];
+            pack.Handlers -= handler;
             // Tracking ends only when the last handler is removed; removing a handler never added
             // leaves the pack as it is.
-            if (!handler_click.HasReferences())
+            if (!pack.HasReferences())
             {
                 sender_log.SecondaryLogChanged -= SenderLog_SecondaryLogChanged;
                 mDictLog2Value.Remove(sender_log);   // Больше не следим за этим ЛОГ-Классом
@@ -114,15 +114,15 @@ namespace DRARENEX
                 }
                 // The secondary log this log selected is released as on a change of selection.
                 LogValueTypeChangedHandlerPackValue owner;
-                if (handler_click.OldSublogValueType != null)
+                if (pack.OldSublogValueType != null)
                 {
-                    if (mDictSLog2Value.TryGetValue(handler_click.OldSublogValueType, out owner) && owner == handler_click)
+                    if (mDictSLog2Value.TryGetValue(pack.OldSublogValueType, out owner) && owner == pack)
                     {
-                        mDictSLog2Value.Remove(handler_click.OldSublogValueType);
+                        mDictSLog2Value.Remove(pack.OldSublogValueType);
                     }
-                    if (!mDictLog2Value.ContainsKey(handler_click.OldSublogValueType))
+                    if (!mDictLog2Value.ContainsKey(pack.OldSublogValueType))
                     {
-                        SublogLogRequestStoped(handler_click.OldSublogValueType);
+                        SublogLogRequestStoped(pack.OldSublogValueType);
                     }
                 }
             }
@@ -180,10 +180,10 @@ namespace DRARENEX
             // ValueType is dereferenced here, so a non-null log with no connector set throws.
             Func<Log_base, bool> AvailableForLog = log => log != null && ValueType.IsAvailableForLog(log);
             
-            // ret is true exactly when availability differs between the previously tracked
+            // True exactly when availability differs between the previously tracked
             // secondary log and the current one, so handlers fire only on a real change; two logs
             // that are both available or both unavailable raise nothing.
-            bool ret = AvailableForLog(value.OldSublogValueType) ? 
+            bool availabilityChanged = AvailableForLog(value.OldSublogValueType) ? 
                 !AvailableForLog(value.Sender_Log.GetCurrentSecondaryLog()) : 
                 AvailableForLog(value.Sender_Log.GetCurrentSecondaryLog());
 
@@ -224,7 +224,7 @@ namespace DRARENEX
                 }
             }
 
-            if (ret)
+            if (availabilityChanged)
             {
                 value.CallHandlers(LogValueTypeChangedKind.Availability);
             }
