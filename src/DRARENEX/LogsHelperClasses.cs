@@ -114,15 +114,15 @@ namespace DRARENEX
                 }
                 // The secondary log this log selected is released as on a change of selection.
                 LogValueTypeChangedHandlerPackValue owner;
-                if (pack.OldSublogValueType != null)
+                if (pack.SecondaryLog != null)
                 {
-                    if (mDictSLog2Value.TryGetValue(pack.OldSublogValueType, out owner) && owner == pack)
+                    if (mDictSLog2Value.TryGetValue(pack.SecondaryLog, out owner) && owner == pack)
                     {
-                        mDictSLog2Value.Remove(pack.OldSublogValueType);
+                        mDictSLog2Value.Remove(pack.SecondaryLog);
                     }
-                    if (!mDictLog2Value.ContainsKey(pack.OldSublogValueType))
+                    if (!mDictLog2Value.ContainsKey(pack.SecondaryLog))
                     {
-                        SublogLogRequestStoped(pack.OldSublogValueType);
+                        SublogLogRequestStoped(pack.SecondaryLog);
                     }
                 }
             }
@@ -183,7 +183,7 @@ namespace DRARENEX
             // True exactly when availability differs between the previously tracked
             // secondary log and the current one, so handlers fire only on a real change; two logs
             // that are both available or both unavailable raise nothing.
-            bool availabilityChanged = AvailableForLog(value.OldSublogValueType) ? 
+            bool availabilityChanged = AvailableForLog(value.SecondaryLog) ? 
                 !AvailableForLog(value.Sender_Log.GetCurrentSecondaryLog()) : 
                 AvailableForLog(value.Sender_Log.GetCurrentSecondaryLog());
 
@@ -191,36 +191,36 @@ namespace DRARENEX
             // selection is unchanged the same log is stopped and then requested again, keeping the
             // request balanced.
             LogValueTypeChangedHandlerPackValue owner;
-            if (value.OldSublogValueType != null)
+            if (value.SecondaryLog != null)
             {
                 // Only this pack's own entry is removed; a log first selected by another primary
                 // log stays with that log's pack.
-                if (mDictSLog2Value.TryGetValue(value.OldSublogValueType, out owner) && owner == value)
+                if (mDictSLog2Value.TryGetValue(value.SecondaryLog, out owner) && owner == value)
                 {
-                    mDictSLog2Value.Remove(value.OldSublogValueType);
+                    mDictSLog2Value.Remove(value.SecondaryLog);
                 }
                 // Updates stop only when the log is not also a primary log with its own handlers;
                 // otherwise that registration still needs them.
-                if (!mDictLog2Value.ContainsKey(value.OldSublogValueType))
+                if (!mDictLog2Value.ContainsKey(value.SecondaryLog))
                 {
-                    SublogLogRequestStoped(value.OldSublogValueType);
+                    SublogLogRequestStoped(value.SecondaryLog);
                 }
             }
 
-            value.OldSublogValueType = value.Sender_Log.GetCurrentSecondaryLog(); 
-            if (value.OldSublogValueType != null)
+            value.SecondaryLog = value.Sender_Log.GetCurrentSecondaryLog(); 
+            if (value.SecondaryLog != null)
             {
                 // A secondary log already claimed by another primary log keeps its first pack, so
                 // only that pack is notified through mDictSLog2Value.
-                if (!mDictSLog2Value.ContainsKey(value.OldSublogValueType))
+                if (!mDictSLog2Value.ContainsKey(value.SecondaryLog))
                 {
-                    mDictSLog2Value.Add(value.OldSublogValueType, value);
+                    mDictSLog2Value.Add(value.SecondaryLog, value);
                 }
                 // A log already present as a primary key was requested when it was added, so a
                 // second request is skipped to keep one request per log.
-                if (!mDictLog2Value.ContainsKey(value.OldSublogValueType))
+                if (!mDictLog2Value.ContainsKey(value.SecondaryLog))
                 {
-                    SublogLogRequested(value.OldSublogValueType);
+                    SublogLogRequested(value.SecondaryLog);
                 }
             }
 
@@ -247,7 +247,7 @@ namespace DRARENEX
             public LogValueTypeChangedHandlerPack Holder;
             public Log_base Sender_Log;
 
-            public Log_base OldSublogValueType;
+            public Log_base SecondaryLog;
             public event EventHandler<LogValueTypeChangedEventArgs> Handlers;
 
             public bool HasReferences()
