@@ -19,13 +19,13 @@ namespace SlugTestAcq.Events
         }
 
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public ItemEventArgs(object a, int b, System.Collections.IEnumerable c)
+        public ItemEventArgs(object item, int index, System.Collections.IEnumerable items)
         {
             RuntimeGuard.Instance.Check();
-            item = a;
-            index = b;
+            this.item = item;
+            this.index = index;
             // The collection is held as given, so changes made to it later show through GetItems.
-            items = c;
+            this.items = items;
         }
 
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
