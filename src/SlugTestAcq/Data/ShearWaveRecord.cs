@@ -36,11 +36,9 @@ namespace SlugTestAcq.Data {
         /// </summary>
         internal ShearWaveRecord(int index, float[] samples, ShearWaveStrike strike)
         {
-            {
-                Index = index;
-                Samples = samples;
-                Strike = strike;
-            }
+            Index = index;
+            Samples = samples;
+            Strike = strike;
         }
     }
 }
