@@ -13,7 +13,7 @@ namespace AcqLib.Optical
     {
         static double FeetToMeters(float feet)
         {
-            return ((feet * 0.3048));
+            return feet * 0.3048;
         }
 
         public static void Serialize(string directory, ShearWaveLog log, ShearWaveStrike strike, int index, bool createSubfolder = true)
