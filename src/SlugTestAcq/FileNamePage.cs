@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace SlugTestAcq
 {
-  internal partial class FileNamePage : FDHFEJICDOJEEILAFIKHNBFCKMLPIKCCMNON.OFHBHNNGGKEAFPKLILPDDPONOJENCOGAHANM
+  internal partial class FileNamePage : Wizard.SetupPage
   {
     private Label titleLabel;
     private Label pathLabel;

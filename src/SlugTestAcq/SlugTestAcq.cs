@@ -446,7 +446,7 @@ namespace SlugTestAcq
             }
             // The setup dialog shares the live device. Cancelling it leaves the session stopped
             // and the previous settings as they were.
-            using (var setup = new FDHFEJICDOJEEILAFIKHNBFCKMLPIKCCMNON.EKHJCKEFJDNDMIEKGJBDPBLLKNGNBJNEHMFC(seriesFrequency, false))
+            using (var setup = new Wizard.SlugTestSetup(seriesFrequency, false))
             {
                 if (setup.ShowDialog() == DialogResult.Cancel)
                 {

@@ -3,7 +3,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DigitalIO;
-using FDHFEJICDOJEEILAFIKHNBFCKMLPIKCCMNON;
 using Fennoro.Components.Graphing;
 using SlugTestAcq;
 using SlugTestAcq.Wizard;
@@ -17,11 +16,11 @@ public class SessionTests
 	public void WizardPagesPickSensorRateZeroAndFileAndFollowCanContinue()
 	{
 		using (var sensor = new SerialSensor())
-		using (var wizard = new EKHJCKEFJDNDMIEKGJBDPBLLKNGNBJNEHMFC(sensor))
+		using (var wizard = new SlugTestSetup(sensor))
 		{
 			wizard.Show();
-			Assert.True(Kit.Pump(() => Kit.Get<OFHBHNNGGKEAFPKLILPDDPONOJENCOGAHANM>(wizard, "currentPage") != null));
-			System.Func<object> page = () => Kit.Get<OFHBHNNGGKEAFPKLILPDDPONOJENCOGAHANM>(wizard, "currentPage");
+			Assert.True(Kit.Pump(() => Kit.Get<SetupPage>(wizard, "currentPage") != null));
+			System.Func<object> page = () => Kit.Get<SetupPage>(wizard, "currentPage");
 			var next = Kit.Get<Button>(wizard, "nextButton");
 			var back = Kit.Get<Button>(wizard, "previousButton");
 			var finish = Kit.Get<Button>(wizard, "finishButton");
@@ -60,7 +59,7 @@ public class SessionTests
 			Assert.False(finish.Enabled);
 
 			back.PerformClick();
-			Assert.IsType<PLPEALJJLFMHPCOPOIKCCJAPLFLHCPAKAIJH>(page());
+			Assert.IsType<ZeroPage>(page());
 			cancel.PerformClick();
 			Assert.Equal(DialogResult.Cancel, wizard.DialogResult);
 		}

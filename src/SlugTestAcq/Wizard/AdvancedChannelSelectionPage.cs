@@ -7,7 +7,7 @@ using SlugTestAcq.Acquisition;
 
 namespace SlugTestAcq.Wizard
 {
-    internal partial class AdvancedChannelSelectionPage : FDHFEJICDOJEEILAFIKHNBFCKMLPIKCCMNON.OFHBHNNGGKEAFPKLILPDDPONOJENCOGAHANM
+    internal partial class AdvancedChannelSelectionPage : SetupPage
     {
         private RadioButton channel2RadioButton;
         private RadioButton channel1RadioButton;

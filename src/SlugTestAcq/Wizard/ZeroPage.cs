@@ -3,24 +3,24 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Runtime.CompilerServices;
 
-namespace FDHFEJICDOJEEILAFIKHNBFCKMLPIKCCMNON
+namespace SlugTestAcq.Wizard
 {
-	internal partial class PLPEALJJLFMHPCOPOIKCCJAPLFLHCPAKAIJH : OFHBHNNGGKEAFPKLILPDDPONOJENCOGAHANM
+	internal partial class ZeroPage : SetupPage
 	{
 		private Button setZeroButton;
 
-		private SlugTestAcq.Acquisition.AcquisitionSettings settings;
+		private Acquisition.AcquisitionSettings settings;
 
-		private SlugTestAcq.SerialSensor reader;
+		private SerialSensor reader;
 
-		private SlugTestAcq.ValueDisplay currentValueLabel;
+		private ValueDisplay currentValueLabel;
 
-		private SlugTestAcq.ValueDisplay zeroValueLabel;
+		private ValueDisplay zeroValueLabel;
 
 		private float lastReading;
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public PLPEALJJLFMHPCOPOIKCCJAPLFLHCPAKAIJH(SlugTestAcq.Acquisition.AcquisitionSettings settings, SlugTestAcq.SerialSensor reader)
+		public ZeroPage(Acquisition.AcquisitionSettings settings, SerialSensor reader)
 			: this()
 		{
 			HIKHOFDCAAEGPINKMHKLFLEIDOIPBDFHGMGA.IMJEMHHPBDGJOOICBKEJELKPIAIPPCJKIAIN.GHHBMPLDFEGEKKFLBPABLFNKHMCAAJCBHCMH();
@@ -29,7 +29,7 @@ namespace FDHFEJICDOJEEILAFIKHNBFCKMLPIKCCMNON
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private PLPEALJJLFMHPCOPOIKCCJAPLFLHCPAKAIJH()
+		private ZeroPage()
 		{
 			InitializeComponent();
 		}
@@ -38,7 +38,7 @@ namespace FDHFEJICDOJEEILAFIKHNBFCKMLPIKCCMNON
 		private void ArrangeControls()
 		{
 			this.SuspendLayout();
-			SetPageWidth(CLPDONMNCKMMGOFDIDLMHNCGMDPGNDCDELPJ());
+			SetPageWidth(GetMinimumWidth());
 			// Centres horizontally with integer division; with 653 and a 150-wide label, Left is
 			// 251.
 			currentValueLabel.Left = (Width - currentValueLabel.Width) / 2;
@@ -58,8 +58,8 @@ namespace FDHFEJICDOJEEILAFIKHNBFCKMLPIKCCMNON
 		private void InitializeComponent()
 		{
 			setZeroButton = new Button();
-			zeroValueLabel = new SlugTestAcq.ValueDisplay();
-			currentValueLabel = new SlugTestAcq.ValueDisplay();
+			zeroValueLabel = new ValueDisplay();
+			currentValueLabel = new ValueDisplay();
 			this.SuspendLayout();
 			setZeroButton.Font = new Font(EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(4696), 9.75f, FontStyle.Regular, GraphicsUnit.Point, 0);
 			setZeroButton.Location = new Point(245, 201);

@@ -7,14 +7,14 @@ using System.Collections.Generic;
 using EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP;
 using SlugTestAcq.Acquisition;
 
-namespace FDHFEJICDOJEEILAFIKHNBFCKMLPIKCCMNON
+namespace SlugTestAcq.Wizard
 {
-	public class EKHJCKEFJDNDMIEKGJBDPBLLKNGNBJNEHMFC : Form, AcquisitionSettings
+	public class SlugTestSetup : Form, AcquisitionSettings
 	{
 		#region Fields
 
-		private IList<OFHBHNNGGKEAFPKLILPDDPONOJENCOGAHANM> pages;
-		private OFHBHNNGGKEAFPKLILPDDPONOJENCOGAHANM currentPage;
+		private IList<SetupPage> pages;
+		private SetupPage currentPage;
 
 		private string filePath;
 		private string fileName;
@@ -39,12 +39,12 @@ namespace FDHFEJICDOJEEILAFIKHNBFCKMLPIKCCMNON
 
 		#region Properties
 
-		private OFHBHNNGGKEAFPKLILPDDPONOJENCOGAHANM GetCurrentPage()
+		private SetupPage GetCurrentPage()
 		{
 			return currentPage;
 		}
 
-		private void SetCurrentPage(OFHBHNNGGKEAFPKLILPDDPONOJENCOGAHANM page)
+		private void SetCurrentPage(SetupPage page)
 		{
 			pagePanel.Controls.Clear();
 
@@ -70,7 +70,7 @@ namespace FDHFEJICDOJEEILAFIKHNBFCKMLPIKCCMNON
 
 		#region Constructor
 
-		internal EKHJCKEFJDNDMIEKGJBDPBLLKNGNBJNEHMFC(SlugTestAcq.SerialSensor context, bool skipFirstPages = false)
+		internal SlugTestSetup(SerialSensor context, bool skipFirstPages = false)
 		{
 			autoNumberName = true;
 			fileNameIndex = 1;
@@ -78,25 +78,25 @@ namespace FDHFEJICDOJEEILAFIKHNBFCKMLPIKCCMNON
 
 			InitializeComponent();
 
-			pages = new List<OFHBHNNGGKEAFPKLILPDDPONOJENCOGAHANM>();
+			pages = new List<SetupPage>();
 
-			SlugTestAcq.Wizard.AdvancedChannelSelectionPage firstPage = new SlugTestAcq.Wizard.AdvancedChannelSelectionPage(this);
+			AdvancedChannelSelectionPage firstPage = new AdvancedChannelSelectionPage(this);
 			// Each page gets the width spanned by the buttons: (491 + 75) - 226 = 340.
-			firstPage.CKAELKPCJBDJJFCGDFEBOLILHGAJIPFBLHEI(finishButton.Right - cancelButton.Left);
+			firstPage.SetMinimumWidth(finishButton.Right - cancelButton.Left);
 			pages.Add(firstPage);
 
-			PLPEALJJLFMHPCOPOIKCCJAPLFLHCPAKAIJH secondPage = new PLPEALJJLFMHPCOPOIKCCJAPLFLHCPAKAIJH(this, context);
-			secondPage.CKAELKPCJBDJJFCGDFEBOLILHGAJIPFBLHEI(finishButton.Right - cancelButton.Left);
+			ZeroPage secondPage = new ZeroPage(this, context);
+			secondPage.SetMinimumWidth(finishButton.Right - cancelButton.Left);
 			pages.Add(secondPage);
 
-			SlugTestAcq.FileNamePage thirdPage = new SlugTestAcq.FileNamePage(this);
-			thirdPage.CKAELKPCJBDJJFCGDFEBOLILHGAJIPFBLHEI(finishButton.Right - cancelButton.Left);
+			FileNamePage thirdPage = new FileNamePage(this);
+			thirdPage.SetMinimumWidth(finishButton.Right - cancelButton.Left);
 			pages.Add(thirdPage);
 
 			if (skipFirstPages)
 			{
-				pages[0].PJALDAFBIBEBHGCIGHIBLLPLBJJGECCEAONB();
-				pages[1].PJALDAFBIBEBHGCIGHIBLLPLBJJGECCEAONB();
+				pages[0].Exclude();
+				pages[1].Exclude();
 			}
 		}
 
@@ -112,7 +112,7 @@ namespace FDHFEJICDOJEEILAFIKHNBFCKMLPIKCCMNON
 		{
 			if (disposing)
 			{
-				foreach (OFHBHNNGGKEAFPKLILPDDPONOJENCOGAHANM c in pages)
+				foreach (SetupPage c in pages)
 				{
 					c.Dispose();
 				}
@@ -133,7 +133,7 @@ namespace FDHFEJICDOJEEILAFIKHNBFCKMLPIKCCMNON
 				cancelButton_Click(this, null);
 			}
 
-			SetCurrentPage(pages.First(page => page.CEIFGIOHJIMCEEDABGAIGDECLEFPLCDDCNEK()));
+			SetCurrentPage(pages.First(page => page.IsIncluded()));
 
 			UpdateButtons();
 		}
@@ -192,37 +192,37 @@ namespace FDHFEJICDOJEEILAFIKHNBFCKMLPIKCCMNON
 			previousButton.Enabled = GetPreviousPage() != null;
 		}
 
-		private OFHBHNNGGKEAFPKLILPDDPONOJENCOGAHANM GetNextPage()
+		private SetupPage GetNextPage()
 		{
 			// This keeps the current page and everything after it. With no current page, the whole
 			// list is kept.
-			IEnumerable<OFHBHNNGGKEAFPKLILPDDPONOJENCOGAHANM> remaining = pages.SkipWhile(page => GetCurrentPage() != null && page != GetCurrentPage());
+			IEnumerable<SetupPage> remaining = pages.SkipWhile(page => GetCurrentPage() != null && page != GetCurrentPage());
 
 			if (remaining == null)
 				return null;
 
 			// The current page is excluded. For pages A, B and C, with current B and C not
 			// qualifying, the result is null.
-			return remaining.FirstOrDefault(page => page != GetCurrentPage() && page.CEIFGIOHJIMCEEDABGAIGDECLEFPLCDDCNEK());
+			return remaining.FirstOrDefault(page => page != GetCurrentPage() && page.IsIncluded());
 		}
 
-		private OFHBHNNGGKEAFPKLILPDDPONOJENCOGAHANM GetPreviousPage()
+		private SetupPage GetPreviousPage()
 		{
 			// This takes only the pages before the current one, and none when there is no current
 			// page. Reversing the list makes the nearest earlier page win.
-			IEnumerable<OFHBHNNGGKEAFPKLILPDDPONOJENCOGAHANM> preceding = pages.TakeWhile(page => GetCurrentPage() != null && page != GetCurrentPage());
+			IEnumerable<SetupPage> preceding = pages.TakeWhile(page => GetCurrentPage() != null && page != GetCurrentPage());
 
 			if (preceding == null)
 				return null;
 
-			return preceding.Reverse().FirstOrDefault(next => next.CEIFGIOHJIMCEEDABGAIGDECLEFPLCDDCNEK());
+			return preceding.Reverse().FirstOrDefault(next => next.IsIncluded());
 		}
 
-		public void DPCDFCIGJOPKGGNOFIAMONLEBPGMFMDEBGPD(OFHBHNNGGKEAFPKLILPDDPONOJENCOGAHANM page)
+		public void DPCDFCIGJOPKGGNOFIAMONLEBPGMFMDEBGPD(SetupPage page)
 		{
 		}
 
-		public void MONCAALFIFEGJMOHLJDPCKPFPMIAFBLHMADA(OFHBHNNGGKEAFPKLILPDDPONOJENCOGAHANM page)
+		public void RefreshButtons(SetupPage page)
 		{
 			UpdateButtons();
 		}
@@ -384,7 +384,7 @@ namespace FDHFEJICDOJEEILAFIKHNBFCKMLPIKCCMNON
 
 		private void InitializeComponent()
         {
-			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(EKHJCKEFJDNDMIEKGJBDPBLLKNGNBJNEHMFC));
+			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SlugTestSetup));
 			pagePanel = new System.Windows.Forms.Panel();
 			finishButton = new System.Windows.Forms.Button();
 			nextButton = new System.Windows.Forms.Button();
@@ -444,7 +444,7 @@ namespace FDHFEJICDOJEEILAFIKHNBFCKMLPIKCCMNON
 			cancelButton.UseVisualStyleBackColor = true;
 			cancelButton.Click += cancelButton_Click;
 			// 
-			// EKHJCKEFJDNDMIEKGJBDPBLLKNGNBJNEHMFC
+			// SlugTestSetup
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;

@@ -1,13 +1,13 @@
 using System;
 using System.Windows.Forms;
 
-namespace FDHFEJICDOJEEILAFIKHNBFCKMLPIKCCMNON
+namespace SlugTestAcq.Wizard
 {
 	/// <summary>
 	/// Base of the wizard's pages. The wizard gives each page the width of its button row and then
 	/// sizes itself to the page, so a page is that width plus a margin on each side.
 	/// </summary>
-	public class OFHBHNNGGKEAFPKLILPDDPONOJENCOGAHANM : UserControl
+	public class SetupPage : UserControl
 	{
 		private const int PageMargin = 12;
 
@@ -15,23 +15,23 @@ namespace FDHFEJICDOJEEILAFIKHNBFCKMLPIKCCMNON
 
 		private bool excluded;
 
-		public void CKAELKPCJBDJJFCGDFEBOLILHGAJIPFBLHEI(int width)
+		public void SetMinimumWidth(int width)
 		{
 			minimumWidth = width;
 			OnMinimumWidthChanged();
 		}
 
-		public int CLPDONMNCKMMGOFDIDLMHNCGMDPGNDCDELPJ()
+		public int GetMinimumWidth()
 		{
 			return minimumWidth;
 		}
 
-		public void PJALDAFBIBEBHGCIGHIBLLPLBJJGECCEAONB()
+		public void Exclude()
 		{
 			excluded = true;
 		}
 
-		public bool CEIFGIOHJIMCEEDABGAIGDECLEFPLCDDCNEK()
+		public bool IsIncluded()
 		{
 			return !excluded;
 		}
