@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
-using AJPEJKFCJBCOMFAIBGOFAAOABBFBLMGFENIG;
+using SlugTestAcq;
 using DigitalIO;
 using Fennoro.Components.Graphing;
 using Xunit;

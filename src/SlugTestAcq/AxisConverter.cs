@@ -4,7 +4,7 @@ using System.Globalization;
 
 using Fennoro.Components.Graphing;
 
-namespace AJPEJKFCJBCOMFAIBGOFAAOABBFBLMGFENIG
+namespace SlugTestAcq
 {
 /// <summary>
 /// Lets a property grid show an Axis as one line of text while keeping it expandable, so its parts
@@ -40,7 +40,7 @@ public class AxisConverter : ExpandableObjectConverter
     // argument 1. The current culture formats them, not the culture argument. Everything else
     // falls back to the base.
     if (value is Axis && typeof (string) == destinationType)
-      return (object) string.Format(EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(26004), (object) (value as Axis).Min, (object) (value as Axis).Max);
+      return string.Format(EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(26004), (value as Axis).Min, (value as Axis).Max);
     return base.ConvertTo(context, culture, value, destinationType);
   }
 
