@@ -28,7 +28,7 @@ namespace DRARENEX
 
         public string Format(double value, int digits)
         {
-            return this.Format(value, digits, (IFormatProvider)System.Globalization.CultureInfo.CurrentCulture);
+            return this.Format(value, digits, System.Globalization.CultureInfo.CurrentCulture);
         }
 
         public string Format(double value, int digits, IFormatProvider fp)

@@ -9,8 +9,7 @@ namespace DRARENEX
 
         public int GetMaxItemsCount()
         {
-            int count = this.maxItemsCount;
-            return count;
+            return this.maxItemsCount;
         }
 
         private void SetMaxItemsCount(int value)

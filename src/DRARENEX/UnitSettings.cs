@@ -46,12 +46,12 @@ namespace DRARENEX
 
                 // The stored value is read before it is overwritten so that the event reports null
                 // when nothing had been saved.
-                UnitSystem? systemCpy = settingsCore.DefaultUnitType;
+                UnitSystem? oldSystem = settingsCore.DefaultUnitType;
 
                 settingsCore.DefaultUnitType = value;
                 settingsCore.Save();
 
-                DefaultUnitTypeChanged?.Invoke(this, new DefaultUnitTypeChangedEventArgs(systemCpy, value));
+                DefaultUnitTypeChanged?.Invoke(this, new DefaultUnitTypeChangedEventArgs(oldSystem, value));
             }
         }
 
@@ -92,7 +92,7 @@ namespace DRARENEX
             {
                 foreach (KeyValuePair<string, string> kvp in settingsCore.CustomUnits)
                 {
-                    ((IDictionary<string, Unit>)units).Add(kvp.Key, UnitCatalogue.BySymbol[kvp.Value]);
+                    units.Add(kvp.Key, UnitCatalogue.BySymbol[kvp.Value]);
                 }
             }
 
@@ -129,13 +129,13 @@ namespace DRARENEX
                 throw new InvalidOperationException();
             }
 
-            Unit cpy = null;
+            Unit oldUnit = null;
 
             // Unlike the default system, the event is raised even when the new unit equals the old
             // one.
             if (typeSpecifiedUnits.ContainsKey(unitType))
             {
-                cpy = typeSpecifiedUnits[unitType];
+                oldUnit = typeSpecifiedUnits[unitType];
                 typeSpecifiedUnits[unitType] = unit;
             }
             else
@@ -143,7 +143,7 @@ namespace DRARENEX
                 typeSpecifiedUnits.Add(unitType, unit);
             }
 
-            DefaultTypeSpecifiedUnitChanged?.Invoke(this, new TypeSpecifiedUnitChangedEventArgs(unitType, cpy, unit));
+            DefaultTypeSpecifiedUnitChanged?.Invoke(this, new TypeSpecifiedUnitChangedEventArgs(unitType, oldUnit, unit));
         }
 
         public void SpecifyUnit(ColumnType column, Unit unit)
@@ -155,11 +155,11 @@ namespace DRARENEX
                 throw new InvalidOperationException();
             }
 
-            Unit cpy = null;
+            Unit oldUnit = null;
 
             if (columnSpecifiedUnits.ContainsKey(column))
             {
-                cpy = columnSpecifiedUnits[column];
+                oldUnit = columnSpecifiedUnits[column];
                 columnSpecifiedUnits[column] = unit;
             }
             else
@@ -167,7 +167,7 @@ namespace DRARENEX
                 columnSpecifiedUnits.Add(column, unit);
             }
 
-            DefaultColumnSpecifiedUnitChanged?.Invoke(this, new ColumnSpecifiedUnitChangedEventArgs(column, cpy, unit));
+            DefaultColumnSpecifiedUnitChanged?.Invoke(this, new ColumnSpecifiedUnitChangedEventArgs(column, oldUnit, unit));
         }
 
         public bool HasSpecifiedUnit(IQuantity quantity)
@@ -252,7 +252,7 @@ namespace DRARENEX
         /// </summary>
         private void OnCustomUnitsEntryChanged(object sender, NamedUnitEventArgs e)
         {
-            settingsCore.CustomUnits = ((IEnumerable<KeyValuePair<string, Unit>>)customUnits).ToDictionary(kvp => kvp.Key, kvp => kvp.Value.Symbol);
+            settingsCore.CustomUnits = customUnits.ToDictionary(kvp => kvp.Key, kvp => kvp.Value.Symbol);
             settingsCore.Save();
         }
     }

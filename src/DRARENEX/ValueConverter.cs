@@ -56,7 +56,7 @@ namespace DRARENEX
                 // call.
                 this.isDirty = true;
                 ParameterExpression parameterExpression = Expression.Parameter(typeof(IUnitConverter), EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(12324));
-                this.OnPropertyChanged<Fennoro.Log.Data.UnitSystem>(Expression.Lambda<Func<IUnitConverter, Fennoro.Log.Data.UnitSystem>>((Expression)Expression.Property((Expression)parameterExpression, typeof(IUnitConverter).GetMethod("get_NativeUnitSystem", new Type[0])), new ParameterExpression[1]
+                this.OnPropertyChanged<Fennoro.Log.Data.UnitSystem>(Expression.Lambda<Func<IUnitConverter, Fennoro.Log.Data.UnitSystem>>(Expression.Property(parameterExpression, typeof(IUnitConverter).GetMethod("get_NativeUnitSystem", new Type[0])), new ParameterExpression[1]
                 {
           parameterExpression
                 }));
@@ -94,7 +94,7 @@ namespace DRARENEX
                 this.currentUnit = value;
                 this.isDirty = true;
                 ParameterExpression parameterExpression = Expression.Parameter(typeof(IUnitConverter), EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(12364));
-                this.OnPropertyChanged<Unit>(Expression.Lambda<Func<IUnitConverter, Unit>>((Expression)Expression.Property((Expression)parameterExpression, typeof(IUnitConverter).GetMethod("get_CurrentUnit", new Type[0])), new ParameterExpression[1]
+                this.OnPropertyChanged<Unit>(Expression.Lambda<Func<IUnitConverter, Unit>>(Expression.Property(parameterExpression, typeof(IUnitConverter).GetMethod("get_CurrentUnit", new Type[0])), new ParameterExpression[1]
                 {
           parameterExpression
                 }));
@@ -106,20 +106,20 @@ namespace DRARENEX
         {
             if (this.isDirty)
                 this.UpdateConversion();
-            double num = value;
+            double result = value;
             // NaN passes through unchanged, so missing readings stay missing.
-            if (!double.IsNaN(num))
+            if (!double.IsNaN(result))
             {
                 if (this.needsConversion)
-                    num /= this.conversionFactor;
+                    result /= this.conversionFactor;
                 // Rounds to the digits of the native default unit, not the current unit, since the
                 // result is stored natively.
                 int digits = FennoroCore.Extensions.ValueTypeExtVtx.GetPrecision(this.ValueType, this.ValueType.GetDefaultUnit(this.NativeUnitSystem));
                 // A negative digit count means no rounding.
                 if (digits >= 0)
-                    num = Math.Round(num, digits);
+                    result = Math.Round(result, digits);
             }
-            return num;
+            return result;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -127,15 +127,15 @@ namespace DRARENEX
         {
             if (this.isDirty)
                 this.UpdateConversion();
-            double num = value;
-            if (!double.IsNaN(num))
+            double result = value;
+            if (!double.IsNaN(result))
             {
                 if (this.needsConversion)
-                    num *= this.conversionFactor;
+                    result *= this.conversionFactor;
                 if (this.decimals >= 0)
-                    num = Math.Round(num, this.decimals);
+                    result = Math.Round(result, this.decimals);
             }
-            return num;
+            return result;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -170,7 +170,7 @@ namespace DRARENEX
             // check and the call could leave a null invocation.
             if (this.PropertyChanged == null)
                 return;
-            this.PropertyChanged((object)this, new PropertyChangedEventArgs(MemberName.Of(propExpr)));
+            this.PropertyChanged(this, new PropertyChangedEventArgs(MemberName.Of(propExpr)));
         }
     }
 }

@@ -16,23 +16,21 @@ namespace FennoroCore.Extensions
         #region IsAvailableForLog()
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static bool IsAvailableForLog(this IColumn a, IAcquisitionLog b)
+        public static bool IsAvailableForLog(this IColumn valueType, IAcquisitionLog log)
         {
-            var valueType = a;
             if (valueType == null)
             {
                 return false;
             }
 
-            // True if the column is available in any log related to b, as returned by
+            // True if the column is available in any log related to log, as returned by
             // GetRelatedLogs.
-            return AcquisitionLogExtensions.GetRelatedLogs(b).Any(l => valueType.IsAvailableForLog(l));
+            return AcquisitionLogExtensions.GetRelatedLogs(log).Any(l => valueType.IsAvailableForLog(l));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static bool IsAvailableForLog(this IColumn a, List<IAcquisitionLog> logs)
+        public static bool IsAvailableForLog(this IColumn valueType, List<IAcquisitionLog> logs)
         {
-            var valueType = a;
             return logs.Any(l => valueType.IsAvailableForLog(l));
         }
 
@@ -71,9 +69,8 @@ namespace FennoroCore.Extensions
         /// </summary>
         /// <param name="initializer">A method that will be called on the created instance to initialize it an initial state when it is created.</param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static IUnitConverter GetConverter(this IColumn a, Action<IColumn, IUnitConverter> initializer)
+        public static IUnitConverter GetConverter(this IColumn valueType, Action<IColumn, IUnitConverter> initializer)
         {
-            var valueType = a;
             // Captures the column so the two-argument initializer can read its English or metric
             // unit.
             return valueType.GetConverter(c => initializer.Invoke(valueType, c));
@@ -85,9 +82,9 @@ namespace FennoroCore.Extensions
         /// </summary>
         /// <param name="initializer">A method that will be called on the created instance to initialize it an initial state when it is created.</param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static IUnitConverter GetConverter(this IColumn a, Action<IUnitConverter> initializer)
+        public static IUnitConverter GetConverter(this IColumn valueType, Action<IUnitConverter> initializer)
         {
-            var converter = a.GetConverter();
+            var converter = valueType.GetConverter();
             // The initializer runs before the converter is returned, so callers get it already set
             // up.
             initializer.Invoke(converter);
@@ -99,9 +96,9 @@ namespace FennoroCore.Extensions
         /// convert units and values (using English/customary units as the converter's current unit), using this instance's <see cref="IColumn"/> as the initial state.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static IUnitConverter GetEnglishConverter(this IColumn a)
+        public static IUnitConverter GetEnglishConverter(this IColumn valueType)
         {
-            return a.GetConverter((vt, c) => c.CurrentUnit = vt.EnglishUnit);
+            return valueType.GetConverter((vt, c) => c.CurrentUnit = vt.EnglishUnit);
         }
 
         /// <summary>
@@ -109,9 +106,9 @@ namespace FennoroCore.Extensions
         /// convert units and values (using metric/SI units as the converter's current unit), using this instance's <see cref="IColumn"/> as the initial state.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static IUnitConverter GetMetricConverter(this IColumn a)
+        public static IUnitConverter GetMetricConverter(this IColumn valueType)
         {
-            return a.GetConverter((vt, c) => c.CurrentUnit = vt.MetricUnit);
+            return valueType.GetConverter((vt, c) => c.CurrentUnit = vt.MetricUnit);
         }
 
         #endregion GetConverter()
@@ -119,34 +116,34 @@ namespace FennoroCore.Extensions
         #region OrderByLogs()
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static bool IsAvailableForLogType(this IColumn a, IAcquisitionLog b)
+        public static bool IsAvailableForLogType(this IColumn valueType, IAcquisitionLog log)
         {
             // The parent's log type is checked as a fallback; a log without a parent passes null.
-            return a.IsAvailableForLogType(b.GetLogType(), b.GetParent() == null ? null : b.GetParent().GetLogType());
+            return valueType.IsAvailableForLogType(log.GetLogType(), log.GetParent() == null ? null : log.GetParent().GetLogType());
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static bool IsAvailableForLogType(this IColumn a, ILog b)
+        public static bool IsAvailableForLogType(this IColumn valueType, ILog logType)
         {
-            return a.IsAvailableForLogType(b, (ILog)null);
+            return valueType.IsAvailableForLogType(logType, null);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static bool IsAvailableForLogType(this IColumn a, ILog b, ILog c)
+        public static bool IsAvailableForLogType(this IColumn valueType, ILog logType, ILog parentLogType)
         {
-            var d = a as ColumnValueType;
-            if (d != null)
+            var column = valueType as ColumnValueType;
+            if (column != null)
             {
                 // A column of the log's own general column type, or one related by unit
                 // conversion, is never offered for that log type.
-                if (d.ColumnType == b.General.GetColumnType() || d.ParentRel == Fennoro.Log.Data.ColumnTypeRel.ConvUnits)
+                if (column.ColumnType == logType.General.GetColumnType() || column.ParentRel == Fennoro.Log.Data.ColumnTypeRel.ConvUnits)
                 {
                     return false;
                 }
             }
 
             // The parent log type, when given, also makes the column available.
-            return LogExtensions.IsAvailableForLog(b, a) || (c != null && LogExtensions.IsAvailableForLog(c, a));
+            return LogExtensions.IsAvailableForLog(logType, valueType) || (parentLogType != null && LogExtensions.IsAvailableForLog(parentLogType, valueType));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -185,30 +182,30 @@ namespace FennoroCore.Extensions
                     return 0;
                 }
 
-                var columnType = a as ColumnValueType;
-                var columnType2 = b as ColumnValueType;
+                var columnA = a as ColumnValueType;
+                var columnB = b as ColumnValueType;
 
-                if (columnType != null && columnType2 != null)
+                if (columnA != null && columnB != null)
                 {
                     // Both sides are plain columns of a ColumnValueType: the first log that
                     // defines either column type wins, and within one log the position in its
                     // column order decides. When no log has either, the raw short values of the
                     // column types decide. Columns of the same column type compare equal.
-                    return compareWhere(columnType.ColumnType, columnType2.ColumnType,
+                    return compareWhere(columnA.ColumnType, columnB.ColumnType,
                                         (lt, ct) => lt.GetColumns().ContainsKey(ct),
                                         (lt, ct1, ct2) => lt != null ? lt.GetColOrders().IndexOf(ct1).CompareTo(lt.GetColOrders().IndexOf(ct2)) : ((short)ct1).CompareTo((short)ct2));
                 }
-                else if (columnType != null)
+                else if (columnA != null)
                 {
                     // A ColumnValueType against any other column: the column type is checked
                     // against each log's columns first, so it wins ties inside the same log.
-                    return compareIfColumnUnavailable(columnType.ColumnType, b);
+                    return compareIfColumnUnavailable(columnA.ColumnType, b);
                 }
-                else if (columnType2 != null)
+                else if (columnB != null)
                 {
                     // Negated so the ColumnValueType is always passed first and the result still
                     // reads from a's side.
-                    return -compareIfColumnUnavailable(columnType2.ColumnType, a);
+                    return -compareIfColumnUnavailable(columnB.ColumnType, a);
                 }
                 // Neither side is a ColumnValueType: the first log where either is available wins,
                 // and otherwise, or within the same log, SortKey decides with ordinal-free string
