@@ -9,7 +9,7 @@ using Fennoro.Components.Graphing;
 using SlugTestAcq;
 using Xunit;
 
-// Issue 3: start, connect, not found and retry, units, About and Exit; SerialSensor's line rules.
+// Start, connect, not found and retry, units, About and Exit; SerialSensor's line rules.
 public class ConnectionTests
 {
 	[Fact]

@@ -3,7 +3,7 @@ using System.IO;
 using System.Windows.Forms;
 using Xunit;
 
-// Issue 5: recording through the form's record button into DataLogger's two files.
+// Recording through the form's record button into DataLogger's two files.
 public class RecordingTests
 {
 	/// <summary>What the form does with the wizard's answers once Finish is pressed.</summary>

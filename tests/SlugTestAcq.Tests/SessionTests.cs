@@ -8,7 +8,7 @@ using SlugTestAcq;
 using SlugTestAcq.Wizard;
 using Xunit;
 
-// Issue 4: the setup wizard, the point path of a live session, and the regulators' conversions.
+// The setup wizard, the point path of a live session, and the regulators' conversions.
 // Stopping a session is in ConnectionTests (stop, then a unit switch redraws it).
 public class SessionTests
 {
