@@ -46,7 +46,6 @@ namespace SlugTestAcq
 
         /// <summary>
         /// This is the volts per count of the 16-bit reading; 65535 counts come to about 5 V.
-        /// ProcessLine repeats this constant as a literal.
         /// </summary>
         private const float VoltsPerCount = 7.629511e-05f;
 
@@ -360,7 +359,7 @@ namespace SlugTestAcq
                     // The first two hex fields are joined into one number, high field first. With
                     // fields "12" and "34" the count is 0x1234 = 4660, which gives about 0.3555 V.
                     // The checksum field plays no part in the value.
-                    float num3 = valid ? (float)int.Parse(array[1] + array[2], NumberStyles.HexNumber) * 7.629511E-05f : float.NaN;
+                    float num3 = valid ? int.Parse(array[1] + array[2], NumberStyles.HexNumber) * VoltsPerCount : float.NaN;
                     EventHandler<float> eventHandler2 = this.valueReceived;
                     if (valid && eventHandler2 != null)
                     {
@@ -401,7 +400,7 @@ namespace SlugTestAcq
                                 // The X value counts the samples since StartRecording times 0.1, which
                                 // assumes ten readings a second. After 25 samples at window 5 the
                                 // point has X = 2.5.
-                                eventHandler3(this, new PointF((float)this.sampleCount * 0.1f, num5));
+                                eventHandler3(this, new PointF(this.sampleCount * 0.1f, num5));
                             }
                             // Only the samples that were averaged are dropped. Any extra entries
                             // carry over into the next window.
