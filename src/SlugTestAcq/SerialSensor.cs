@@ -62,27 +62,27 @@ namespace SlugTestAcq
                 // Subscribing is lock-free. The loop retries the combine until no other thread has
                 // changed the delegate in between. The other event accessors follow the same
                 // pattern.
-                EventHandler<string> eventHandler = this.lineReceived;
-                EventHandler<string> eventHandler2;
+                EventHandler<string> current = this.lineReceived;
+                EventHandler<string> expected;
                 do
                 {
-                    eventHandler2 = eventHandler;
-                    EventHandler<string> value2 = (EventHandler<string>)Delegate.Combine(eventHandler2, value);
-                    eventHandler = Interlocked.CompareExchange(ref this.lineReceived, value2, eventHandler2);
+                    expected = current;
+                    EventHandler<string> updated = (EventHandler<string>)Delegate.Combine(expected, value);
+                    current = Interlocked.CompareExchange(ref this.lineReceived, updated, expected);
                 }
-                while (eventHandler != eventHandler2);
+                while (current != expected);
             }
             remove
             {
-                EventHandler<string> eventHandler = this.lineReceived;
-                EventHandler<string> eventHandler2;
+                EventHandler<string> current = this.lineReceived;
+                EventHandler<string> expected;
                 do
                 {
-                    eventHandler2 = eventHandler;
-                    EventHandler<string> value2 = (EventHandler<string>)Delegate.Remove(eventHandler2, value);
-                    eventHandler = Interlocked.CompareExchange(ref this.lineReceived, value2, eventHandler2);
+                    expected = current;
+                    EventHandler<string> updated = (EventHandler<string>)Delegate.Remove(expected, value);
+                    current = Interlocked.CompareExchange(ref this.lineReceived, updated, expected);
                 }
-                while (eventHandler != eventHandler2);
+                while (current != expected);
             }
         }
 
@@ -90,27 +90,27 @@ namespace SlugTestAcq
         {
             add
             {
-                EventHandler<float> eventHandler = this.valueReceived;
-                EventHandler<float> eventHandler2;
+                EventHandler<float> current = this.valueReceived;
+                EventHandler<float> expected;
                 do
                 {
-                    eventHandler2 = eventHandler;
-                    EventHandler<float> value2 = (EventHandler<float>)Delegate.Combine(eventHandler2, value);
-                    eventHandler = Interlocked.CompareExchange(ref this.valueReceived, value2, eventHandler2);
+                    expected = current;
+                    EventHandler<float> updated = (EventHandler<float>)Delegate.Combine(expected, value);
+                    current = Interlocked.CompareExchange(ref this.valueReceived, updated, expected);
                 }
-                while (eventHandler != eventHandler2);
+                while (current != expected);
             }
             remove
             {
-                EventHandler<float> eventHandler = this.valueReceived;
-                EventHandler<float> eventHandler2;
+                EventHandler<float> current = this.valueReceived;
+                EventHandler<float> expected;
                 do
                 {
-                    eventHandler2 = eventHandler;
-                    EventHandler<float> value2 = (EventHandler<float>)Delegate.Remove(eventHandler2, value);
-                    eventHandler = Interlocked.CompareExchange(ref this.valueReceived, value2, eventHandler2);
+                    expected = current;
+                    EventHandler<float> updated = (EventHandler<float>)Delegate.Remove(expected, value);
+                    current = Interlocked.CompareExchange(ref this.valueReceived, updated, expected);
                 }
-                while (eventHandler != eventHandler2);
+                while (current != expected);
             }
         }
 
@@ -118,27 +118,27 @@ namespace SlugTestAcq
         {
             add
             {
-                EventHandler<PointF> eventHandler = this.pointAveraged;
-                EventHandler<PointF> eventHandler2;
+                EventHandler<PointF> current = this.pointAveraged;
+                EventHandler<PointF> expected;
                 do
                 {
-                    eventHandler2 = eventHandler;
-                    EventHandler<PointF> value2 = (EventHandler<PointF>)Delegate.Combine(eventHandler2, value);
-                    eventHandler = Interlocked.CompareExchange(ref this.pointAveraged, value2, eventHandler2);
+                    expected = current;
+                    EventHandler<PointF> updated = (EventHandler<PointF>)Delegate.Combine(expected, value);
+                    current = Interlocked.CompareExchange(ref this.pointAveraged, updated, expected);
                 }
-                while (eventHandler != eventHandler2);
+                while (current != expected);
             }
             remove
             {
-                EventHandler<PointF> eventHandler = this.pointAveraged;
-                EventHandler<PointF> eventHandler2;
+                EventHandler<PointF> current = this.pointAveraged;
+                EventHandler<PointF> expected;
                 do
                 {
-                    eventHandler2 = eventHandler;
-                    EventHandler<PointF> value2 = (EventHandler<PointF>)Delegate.Remove(eventHandler2, value);
-                    eventHandler = Interlocked.CompareExchange(ref this.pointAveraged, value2, eventHandler2);
+                    expected = current;
+                    EventHandler<PointF> updated = (EventHandler<PointF>)Delegate.Remove(expected, value);
+                    current = Interlocked.CompareExchange(ref this.pointAveraged, updated, expected);
                 }
-                while (eventHandler != eventHandler2);
+                while (current != expected);
             }
         }
 
@@ -146,27 +146,27 @@ namespace SlugTestAcq
         {
             add
             {
-                EventHandler eventHandler = this.deviceNotFound;
-                EventHandler eventHandler2;
+                EventHandler current = this.deviceNotFound;
+                EventHandler expected;
                 do
                 {
-                    eventHandler2 = eventHandler;
-                    EventHandler value2 = (EventHandler)Delegate.Combine(eventHandler2, value);
-                    eventHandler = Interlocked.CompareExchange(ref this.deviceNotFound, value2, eventHandler2);
+                    expected = current;
+                    EventHandler updated = (EventHandler)Delegate.Combine(expected, value);
+                    current = Interlocked.CompareExchange(ref this.deviceNotFound, updated, expected);
                 }
-                while (eventHandler != eventHandler2);
+                while (current != expected);
             }
             remove
             {
-                EventHandler eventHandler = this.deviceNotFound;
-                EventHandler eventHandler2;
+                EventHandler current = this.deviceNotFound;
+                EventHandler expected;
                 do
                 {
-                    eventHandler2 = eventHandler;
-                    EventHandler value2 = (EventHandler)Delegate.Remove(eventHandler2, value);
-                    eventHandler = Interlocked.CompareExchange(ref this.deviceNotFound, value2, eventHandler2);
+                    expected = current;
+                    EventHandler updated = (EventHandler)Delegate.Remove(expected, value);
+                    current = Interlocked.CompareExchange(ref this.deviceNotFound, updated, expected);
                 }
-                while (eventHandler != eventHandler2);
+                while (current != expected);
             }
         }
 
@@ -174,27 +174,27 @@ namespace SlugTestAcq
         {
             add
             {
-                EventHandler eventHandler = this.deviceFound;
-                EventHandler eventHandler2;
+                EventHandler current = this.deviceFound;
+                EventHandler expected;
                 do
                 {
-                    eventHandler2 = eventHandler;
-                    EventHandler value2 = (EventHandler)Delegate.Combine(eventHandler2, value);
-                    eventHandler = Interlocked.CompareExchange(ref this.deviceFound, value2, eventHandler2);
+                    expected = current;
+                    EventHandler updated = (EventHandler)Delegate.Combine(expected, value);
+                    current = Interlocked.CompareExchange(ref this.deviceFound, updated, expected);
                 }
-                while (eventHandler != eventHandler2);
+                while (current != expected);
             }
             remove
             {
-                EventHandler eventHandler = this.deviceFound;
-                EventHandler eventHandler2;
+                EventHandler current = this.deviceFound;
+                EventHandler expected;
                 do
                 {
-                    eventHandler2 = eventHandler;
-                    EventHandler value2 = (EventHandler)Delegate.Remove(eventHandler2, value);
-                    eventHandler = Interlocked.CompareExchange(ref this.deviceFound, value2, eventHandler2);
+                    expected = current;
+                    EventHandler updated = (EventHandler)Delegate.Remove(expected, value);
+                    current = Interlocked.CompareExchange(ref this.deviceFound, updated, expected);
                 }
-                while (eventHandler != eventHandler2);
+                while (current != expected);
             }
         }
 
@@ -262,10 +262,10 @@ namespace SlugTestAcq
                 this.TryPort(portNames[i]);
                 if (this.connected)
                 {
-                    EventHandler eventHandler = this.deviceFound;
-                    if (eventHandler != null)
+                    EventHandler foundHandler = this.deviceFound;
+                    if (foundHandler != null)
                     {
-                        eventHandler(this, EventArgs.Empty);
+                        foundHandler(this, EventArgs.Empty);
                     }
                     return;
                 }
@@ -276,10 +276,10 @@ namespace SlugTestAcq
                     this.serialPort.Close();
                 }
             }
-            EventHandler eventHandler2 = this.deviceNotFound;
-            if (eventHandler2 != null)
+            EventHandler notFoundHandler = this.deviceNotFound;
+            if (notFoundHandler != null)
             {
-                eventHandler2(this, EventArgs.Empty);
+                notFoundHandler(this, EventArgs.Empty);
             }
         }
 
@@ -342,28 +342,28 @@ namespace SlugTestAcq
         {
             if (this.connected)
             {
-                EventHandler<string> eventHandler = this.lineReceived;
-                if (eventHandler != null)
+                EventHandler<string> lineHandler = this.lineReceived;
+                if (lineHandler != null)
                 {
-                    eventHandler(this, line);
+                    lineHandler(this, line);
                 }
-                string[] array = line.Split('\t');
-                if (array.Length == 5)
+                string[] fields = line.Split('\t');
+                if (fields.Length == 5)
                 {
-                    int num = int.Parse(array[1], NumberStyles.HexNumber);
-                    int value = int.Parse(array[2], NumberStyles.HexNumber);
-                    int num2 = int.Parse(array[3], NumberStyles.HexNumber);
+                    int high = int.Parse(fields[1], NumberStyles.HexNumber);
+                    int low = int.Parse(fields[2], NumberStyles.HexNumber);
+                    int checksum = int.Parse(fields[3], NumberStyles.HexNumber);
                     // A checksum mismatch makes the reading NaN. It is not raised, and while
                     // recording it takes its one slot in the averaging window.
-                    bool valid = (num + value) % 256 == num2;
+                    bool valid = (high + low) % 256 == checksum;
                     // The first two hex fields are joined into one number, high field first. With
                     // fields "12" and "34" the count is 0x1234 = 4660, which gives about 0.3555 V.
                     // The checksum field plays no part in the value.
-                    float num3 = valid ? int.Parse(array[1] + array[2], NumberStyles.HexNumber) * VoltsPerCount : float.NaN;
-                    EventHandler<float> eventHandler2 = this.valueReceived;
-                    if (valid && eventHandler2 != null)
+                    float volts = valid ? int.Parse(fields[1] + fields[2], NumberStyles.HexNumber) * VoltsPerCount : float.NaN;
+                    EventHandler<float> valueHandler = this.valueReceived;
+                    if (valid && valueHandler != null)
                     {
-                        eventHandler2(this, num3);
+                        valueHandler(this, volts);
                     }
                     if (!this.recording)
                     {
@@ -372,39 +372,39 @@ namespace SlugTestAcq
                     lock (this.samples)
                     {
                         this.sampleCount += 1uL;
-                        this.samples.Add(num3);
+                        this.samples.Add(volts);
                         // The window length is the integer 10 / Frequency. Frequency 1 gives 10
                         // samples, 2 gives 5 and 3 gives 3. A Frequency above 10 gives 0, which makes
                         // every line emit an average of nothing, and zero throws
                         // DivideByZeroException.
-                        int num4 = 10 / this.Frequency;
-                        if (this.samples.Count >= num4)
+                        int windowLength = 10 / this.Frequency;
+                        if (this.samples.Count >= windowLength)
                         {
-                            IEnumerable<float> source = from x in this.samples.Take(num4)
+                            IEnumerable<float> validSamples = from x in this.samples.Take(windowLength)
                                 where !float.IsNaN(x)
                                 select x;
-                            float num5;
+                            float average;
                             // Average() throws on an empty sequence. A window made only of
                             // bad-checksum entries therefore reports NaN.
-                            if (source.Count<float>() == 0)
+                            if (validSamples.Count<float>() == 0)
                             {
-                                num5 = float.NaN;
+                                average = float.NaN;
                             }
                             else
                             {
-                                num5 = source.Average();
+                                average = validSamples.Average();
                             }
-                            EventHandler<PointF> eventHandler3 = this.pointAveraged;
-                            if (eventHandler3 != null)
+                            EventHandler<PointF> pointHandler = this.pointAveraged;
+                            if (pointHandler != null)
                             {
                                 // The X value counts the samples since StartRecording times 0.1, which
                                 // assumes ten readings a second. After 25 samples at window 5 the
                                 // point has X = 2.5.
-                                eventHandler3(this, new PointF(this.sampleCount * 0.1f, num5));
+                                pointHandler(this, new PointF(this.sampleCount * 0.1f, average));
                             }
                             // Only the samples that were averaged are dropped. Any extra entries
                             // carry over into the next window.
-                            this.samples.RemoveRange(0, num4);
+                            this.samples.RemoveRange(0, windowLength);
                             return;
                         }
                     }
