@@ -22,12 +22,10 @@ namespace SlugTestAcq
 			this.headerPath = Path.ChangeExtension(path, StringTable.Instance.Get(1630));
 			// Refuses to start if either file already exists, so earlier results are never
 			// overwritten; returns false with no file touched.
-			bool flag = File.Exists(this.dataPath) || File.Exists(this.headerPath);
-			bool result;
-			if (flag)
+			if (File.Exists(this.dataPath) || File.Exists(this.headerPath))
 			{
 				MessageBox.Show(StringTable.Instance.Get(1642));
-				result = false;
+				return false;
 			}
 			else
 			{
@@ -46,9 +44,8 @@ namespace SlugTestAcq
 					streamWriter.Flush();
 				}
 				this.isLogging = true;
-				result = this.isLogging;
+				return this.isLogging;
 			}
-			return result;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -68,8 +65,7 @@ namespace SlugTestAcq
 		internal void Write(Reading reading)
 		{
 			// Readings are silently dropped before Start or after Stop.
-			bool logging = this.isLogging;
-			if (logging)
+			if (this.isLogging)
 			{
 				// The file is reopened for each reading, so every completed line is on disk even
 				// if the program ends mid-test.
