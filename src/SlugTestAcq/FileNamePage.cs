@@ -34,10 +34,10 @@ namespace SlugTestAcq
       this.SuspendLayout();
       foreach (Control c in new Control[4]
       {
-        (Control) this.autoNumberCheckBox,
-        (Control) this.browseButton,
-        (Control) this.pathLabel,
-        (Control) this.titleLabel
+        this.autoNumberCheckBox,
+        this.browseButton,
+        this.pathLabel,
+        this.titleLabel
       })
       {
         c.Left += this.GetLeftMargin();
@@ -88,10 +88,10 @@ namespace SlugTestAcq
       this.autoNumberCheckBox.Text = StringResources.Decoder.GetString(3708);
       this.autoNumberCheckBox.UseVisualStyleBackColor = true;
       this.autoNumberCheckBox.CheckedChanged += new EventHandler(this.AutoNumberCheckBox_CheckedChanged);
-      this.Controls.Add((Control) this.autoNumberCheckBox);
-      this.Controls.Add((Control) this.browseButton);
-      this.Controls.Add((Control) this.pathLabel);
-      this.Controls.Add((Control) this.titleLabel);
+      this.Controls.Add(this.autoNumberCheckBox);
+      this.Controls.Add(this.browseButton);
+      this.Controls.Add(this.pathLabel);
+      this.Controls.Add(this.titleLabel);
       this.Name = StringResources.Decoder.GetString(3754);
       this.Size = new System.Drawing.Size(323, 178);
       this.ResumeLayout(false);
@@ -125,7 +125,7 @@ namespace SlugTestAcq
       this.pathLabel.Text = this.fileOptions.FullPathName;
       if (!System.IO.File.Exists(this.fileOptions.FullPathName))
         return;
-      int num = (int) MessageBox.Show(StringResources.Decoder.GetString(3812), StringResources.Decoder.GetString(3960));
+      MessageBox.Show(StringResources.Decoder.GetString(3812), StringResources.Decoder.GetString(3960));
     }
 
     public override bool CanContinue
@@ -155,7 +155,7 @@ namespace SlugTestAcq
         this.pathLabel.Text = this.fileOptions.FullPathName;
         if (!System.IO.File.Exists(this.fileOptions.FullPathName))
           return;
-        int num = (int) MessageBox.Show(StringResources.Decoder.GetString(4000), StringResources.Decoder.GetString(4148));
+        MessageBox.Show(StringResources.Decoder.GetString(4000), StringResources.Decoder.GetString(4148));
       }
     }
   }
