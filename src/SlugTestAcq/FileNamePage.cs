@@ -11,11 +11,11 @@ namespace SlugTestAcq
     private CheckBox autoNumberCheckBox;
     private Acquisition.AcquisitionSettings fileOptions;
 
-    public FileNamePage(Acquisition.AcquisitionSettings a)
+    public FileNamePage(Acquisition.AcquisitionSettings settings)
       : this()
     {
       RuntimeCheck.Guard.Verify();
-      this.fileOptions = a;
+      this.fileOptions = settings;
     }
 
     private FileNamePage()
@@ -117,7 +117,7 @@ namespace SlugTestAcq
       base.Shown();
     }
 
-    private void AutoNumberCheckBox_CheckedChanged(object a, EventArgs b)
+    private void AutoNumberCheckBox_CheckedChanged(object sender, EventArgs e)
     {
       this.fileOptions.AutoNumberName = this.autoNumberCheckBox.Checked;
       // Toggling auto-numbering can change FullPathName, so the label and existence warning are
@@ -140,7 +140,7 @@ namespace SlugTestAcq
       }
     }
 
-    private void BrowseButton_Click(object a, EventArgs b)
+    private void BrowseButton_Click(object sender, EventArgs e)
     {
       using (SaveFileDialog saveFileDialog = new SaveFileDialog())
       {
