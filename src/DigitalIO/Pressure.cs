@@ -43,12 +43,12 @@ namespace DigitalIO
         }
 
         // constructor
-        private PressureRegulator(string a, float b, int c)
+        private PressureRegulator(string name, float volts, int maxPressure)
         {
-            Name = a;
+            Name = name;
             // Volts is set before MaxPressure. Until MaxPressure is set, the coefficient is 0.
-            Volts = b;
-            MaxPressure = c;
+            Volts = volts;
+            MaxPressure = maxPressure;
         }
 
         private void UpdateSensitivity()
@@ -58,35 +58,35 @@ namespace DigitalIO
             _Coeff = MaxPressure * 0.068947576f / (Volts * AdcScale);
         }
 
-        public float ResistValueToPressure(float a)
+        public float ResistValueToPressure(float value)
         {
-            return a * _Coeff;
+            return value * _Coeff;
         }
-        public float ResistValueToPa(float a)
+        public float ResistValueToPa(float value)
         {
-            return a * PressureCoeff;
+            return value * PressureCoeff;
         }
-        public float VoltsToPa(float a)
+        public float VoltsToPa(float value)
         {
             // The input is scaled by _Coeff first and then by PressureCoeff, so it expects a raw
             // reading.
-            return ResistValueToPa(ResistValueToPressure(a));
+            return ResistValueToPa(ResistValueToPressure(value));
         }
 
-        public float ResistValueToTensi(float a)
+        public float ResistValueToTensi(float value)
         {
-            return a * TensiCoeff;
+            return value * TensiCoeff;
         }
-        public float VoltsToTensi(float a)
+        public float VoltsToTensi(float value)
         {
-            return ResistValueToTensi(ResistValueToPressure(a));
+            return ResistValueToTensi(ResistValueToPressure(value));
         }
 
-        internal PressureRefs DigitalToPressure(float a, float b, bool c)
+        internal PressureRefs DigitalToPressure(float time, float volts, bool recorded)
         {
-            // d is the scaled pressure, and both the Tensi and Pa values are derived from it.
-            float d = ResistValueToPressure(b);
-            return new PressureRefs(a, b, d, ResistValueToTensi(d), ResistValueToPa(d), c);
+            // Both the Tensi and Pa values are derived from the scaled pressure.
+            float pressure = ResistValueToPressure(volts);
+            return new PressureRefs(time, volts, pressure, ResistValueToTensi(pressure), ResistValueToPa(pressure), recorded);
         }
 
         /// <summary>
@@ -130,13 +130,13 @@ namespace DigitalIO
             if (Running) { stop(); } else { start(); };
         }
 
-        public void SetFrequency(int a)
+        public void SetFrequency(int frequency)
         {
             if (go)
             {
                 throw new InvalidOperationException("The frequency cannot be changed while the checker is running.");
             }
-            _Freq = a;
+            _Freq = frequency;
         }
 
         public void start()
@@ -182,15 +182,15 @@ namespace DigitalIO
 
         private void dochecking()
         {
-            var aid = DateTime.Now.Ticks;
-            id = aid;
+            var loopId = DateTime.Now.Ticks;
+            id = loopId;
             // The interval is 1000 / _Freq whole milliseconds, so 4 Hz gives 250 ms. A frequency
             // of 0 throws, and anything above 1000 gives a zero interval.
             var interval = new TimeSpan(0, 0, 0, 0, 1000 / _Freq);
             var target = DateTime.Now + interval;
             // A loop whose id is no longer the current one ends, so a stop and a start within one
             // interval leave one loop running.
-            while (go && id == aid)
+            while (go && id == loopId)
             {
                 // A late tick does not wait.
                 Thread.Sleep(Math.Max(0, (int)(target - DateTime.Now).TotalMilliseconds));
@@ -201,7 +201,7 @@ namespace DigitalIO
                 {
                     // Every tick runs on its own thread. The id check drops ticks left over from
                     // an earlier run after stop or restart.
-                    if (go && this.id == aid) { sampled(); }
+                    if (go && this.id == loopId) { sampled(); }
                 }).Start();
             }
         }
