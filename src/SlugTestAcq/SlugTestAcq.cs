@@ -71,8 +71,7 @@ namespace SlugTestAcq
                 number = value;
                 // The file name is the base name from setup plus the number, formatted with the
                 // string from the table.
-                var numberStr = number.ToString(StringTable.Get(0));
-                filenameTextBox.Text = statusFilename + numberStr;
+                filenameTextBox.Text = statusFilename + number.ToString(StringTable.Get(0));
             }
         }
 
@@ -144,8 +143,7 @@ namespace SlugTestAcq
                     // When a recording stops, the number moves to the next file, but only if
                     // auto-numbering is on. Without it the name box is emptied so the next name
                     // has to be typed, and the begin button stays disabled until it is.
-                    var index = Number;
-                    Number = index + 1;
+                    Number++;
                     if (!autoNumber)
                     {
                         filenameTextBox.Text = "";
@@ -423,8 +421,7 @@ namespace SlugTestAcq
                 var path = Path.Combine(Directory, filenameTextBox.Text);
                 // Recording only starts if the controller could open the file. If it couldn't,
                 // Recording is set to false, and that also moves the file number on.
-                var isSuccessful = controller.Start(path, seriesFrequency.Frequency, operationMode);
-                Recording = isSuccessful;
+                Recording = controller.Start(path, seriesFrequency.Frequency, operationMode);
             }
         }
 
