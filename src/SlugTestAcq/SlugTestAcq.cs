@@ -21,7 +21,7 @@ namespace SlugTestAcq
         bool started;
         string filePath;
         bool recording;
-        DataLogger controller;
+        DataLogger dataLogger;
         DigitalIO.PressureRegulator operationMode;
         private SlugTestUnits slugTestUnits;
         private bool autoScaled;
@@ -208,7 +208,7 @@ namespace SlugTestAcq
             autoScaled = true;
             InitializeComponent();
             InitializeGraph();
-            controller = new DataLogger();
+            dataLogger = new DataLogger();
             seriesFrequency.Frequency = 10;
             operationMode = DigitalIO.PressureRegulator.PR1;
             redAnnotationLine = graph.GraphLines.Add();
@@ -217,7 +217,7 @@ namespace SlugTestAcq
             blueAnnotationLine.LineColor = Color.Blue;
             seriesFrequency.DeviceFound += device_Connected;
             seriesFrequency.DeviceNotFound += device_ConnectionFailed;
-            Setting();
+            RefreshDevices();
         }
 
         private void InitializeGraph()
@@ -333,13 +333,13 @@ namespace SlugTestAcq
             inFeetBox.Value = data.Feet.ToString(StringTable.Get(268));
             inMetersBox.Value = data.Meters.ToString(StringTable.Get(276));
 
-            controller.Write(data);
+            dataLogger.Write(data);
             graphData.Add(data);
             // Points taken while recording go to the red line and all others to the blue line, so
             // a recorded stretch stands out from the live trace.
-            var collection = recording ? redAnnotationLine : blueAnnotationLine;
+            var currentLine = recording ? redAnnotationLine : blueAnnotationLine;
             var opposite = recording ? blueAnnotationLine : redAnnotationLine;
-            collection.Add(e.X, Units == SlugTestUnits.Feet ? data.Feet : data.Meters);
+            currentLine.Add(e.X, Units == SlugTestUnits.Feet ? data.Feet : data.Meters);
             // On the first point after recording starts or stops, the line that was being fed gets
             // this same point and then a NaN just past it. This ends its segment at the switch, so
             // the two lines meet without a gap and don't join across the other line's stretch.
@@ -413,15 +413,15 @@ namespace SlugTestAcq
             {
                 // The log is saved before Recording is cleared, because clearing it changes the
                 // number and the file name box.
-                controller.Stop();
+                dataLogger.Stop();
                 Recording = false;
             }
             else
             {
                 var path = Path.Combine(Directory, filenameTextBox.Text);
-                // Recording only starts if the controller could open the file. If it couldn't,
+                // Recording only starts if the data logger could open the file. If it couldn't,
                 // Recording is set to false, and that also moves the file number on.
-                Recording = controller.Start(path, seriesFrequency.Frequency, operationMode);
+                Recording = dataLogger.Start(path, seriesFrequency.Frequency, operationMode);
             }
         }
 
@@ -495,13 +495,13 @@ namespace SlugTestAcq
         /// </summary>
         private void RefreshButton_Click(object sender, EventArgs e)
         {
-            Setting();
+            RefreshDevices();
         }
 
         /// <summary>
         /// Refresh the available devices.
         /// </summary>
-        private void Setting()
+        private void RefreshDevices()
         {
             // Disabling the button first shows the connecting state until a connect or fail event
             // enables it again.
