@@ -12,10 +12,10 @@ namespace SlugTestAcq.Wizard
         private RadioButton channel2RadioButton;
         private RadioButton channel1RadioButton;
         private GroupBox sampleRateGroupBox;
-        private RadioButton rate800kRadioButton;
-        private RadioButton rate400kRadioButton;
-        private RadioButton rate200kRadioButton;
-        private RadioButton rate100kRadioButton;
+        private RadioButton rate10RadioButton;
+        private RadioButton rate5RadioButton;
+        private RadioButton rate2RadioButton;
+        private RadioButton rate1RadioButton;
         
         private GroupBox channelsGroupBox;
         private AcquisitionSettings settings;
@@ -29,7 +29,7 @@ namespace SlugTestAcq.Wizard
             // write into the given settings. Checking the last rate and channel 2 seeds Frequency
             // with 10 and Sensor with the channel 2 sensor, so CanContinue holds before the user
             // touches anything.
-            rate800kRadioButton.Checked = channel2RadioButton.Checked = true;
+            rate10RadioButton.Checked = channel2RadioButton.Checked = true;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -69,16 +69,16 @@ namespace SlugTestAcq.Wizard
                 channelsGroupBox.Right + 8,
                 GetTopMargin());
 
-            rate100kRadioButton.Size = rate100kRadioButton.PreferredSize;
-            rate200kRadioButton.Size = rate200kRadioButton.PreferredSize;
-            rate400kRadioButton.Size = rate400kRadioButton.PreferredSize;
-            rate800kRadioButton.Size = rate800kRadioButton.PreferredSize;
+            rate1RadioButton.Size = rate1RadioButton.PreferredSize;
+            rate2RadioButton.Size = rate2RadioButton.PreferredSize;
+            rate5RadioButton.Size = rate5RadioButton.PreferredSize;
+            rate10RadioButton.Size = rate10RadioButton.PreferredSize;
 
-            rate100kRadioButton.Location = new System.Drawing.Point(8, sampleRateGroupBox.DisplayRectangle.Top);
-            rate200kRadioButton.Location = new System.Drawing.Point(rate100kRadioButton.Right + 8, rate100kRadioButton.Top);
-            rate400kRadioButton.Location = new System.Drawing.Point(rate200kRadioButton.Right + 8, rate200kRadioButton.Top);
-            rate800kRadioButton.Location = new System.Drawing.Point(rate400kRadioButton.Right + 8, rate400kRadioButton.Top);
-            sampleRateGroupBox.ClientSize = new System.Drawing.Size(rate800kRadioButton.Right + 8, rate800kRadioButton.Bottom + 8);
+            rate1RadioButton.Location = new System.Drawing.Point(8, sampleRateGroupBox.DisplayRectangle.Top);
+            rate2RadioButton.Location = new System.Drawing.Point(rate1RadioButton.Right + 8, rate1RadioButton.Top);
+            rate5RadioButton.Location = new System.Drawing.Point(rate2RadioButton.Right + 8, rate2RadioButton.Top);
+            rate10RadioButton.Location = new System.Drawing.Point(rate5RadioButton.Right + 8, rate5RadioButton.Top);
+            sampleRateGroupBox.ClientSize = new System.Drawing.Size(rate10RadioButton.Right + 8, rate10RadioButton.Bottom + 8);
 
             SetPageWidth(sampleRateGroupBox.Right + 8);
             // The height is measured from the top margin, not from zero.
@@ -94,10 +94,10 @@ namespace SlugTestAcq.Wizard
             this.channel2RadioButton = new System.Windows.Forms.RadioButton();
             this.channel1RadioButton = new System.Windows.Forms.RadioButton();
             this.sampleRateGroupBox = new System.Windows.Forms.GroupBox();
-            this.rate800kRadioButton = new System.Windows.Forms.RadioButton();
-            this.rate400kRadioButton = new System.Windows.Forms.RadioButton();
-            this.rate200kRadioButton = new System.Windows.Forms.RadioButton();
-            this.rate100kRadioButton = new System.Windows.Forms.RadioButton();
+            this.rate10RadioButton = new System.Windows.Forms.RadioButton();
+            this.rate5RadioButton = new System.Windows.Forms.RadioButton();
+            this.rate2RadioButton = new System.Windows.Forms.RadioButton();
+            this.rate1RadioButton = new System.Windows.Forms.RadioButton();
             
             this.channelsGroupBox.SuspendLayout();
             this.sampleRateGroupBox.SuspendLayout();
@@ -141,10 +141,10 @@ namespace SlugTestAcq.Wizard
             // 
             // groupBox1
             // 
-            this.sampleRateGroupBox.Controls.Add(this.rate800kRadioButton);
-            this.sampleRateGroupBox.Controls.Add(this.rate400kRadioButton);
-            this.sampleRateGroupBox.Controls.Add(this.rate200kRadioButton);
-            this.sampleRateGroupBox.Controls.Add(this.rate100kRadioButton);
+            this.sampleRateGroupBox.Controls.Add(this.rate10RadioButton);
+            this.sampleRateGroupBox.Controls.Add(this.rate5RadioButton);
+            this.sampleRateGroupBox.Controls.Add(this.rate2RadioButton);
+            this.sampleRateGroupBox.Controls.Add(this.rate1RadioButton);
             this.sampleRateGroupBox.Font = new System.Drawing.Font("Microsoft Sans Serif", 11.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.sampleRateGroupBox.Location = new System.Drawing.Point(84, 3);
             this.sampleRateGroupBox.Name = "groupBox1";
@@ -155,51 +155,51 @@ namespace SlugTestAcq.Wizard
             // 
             // radioButton5
             // 
-            this.rate800kRadioButton.AutoSize = true;
-            this.rate800kRadioButton.Location = new System.Drawing.Point(6, 77);
-            this.rate800kRadioButton.Name = "radioButton5";
-            this.rate800kRadioButton.Size = new System.Drawing.Size(65, 22);
-            this.rate800kRadioButton.TabIndex = 3;
-            this.rate800kRadioButton.Tag = "10";
-            this.rate800kRadioButton.Text = "10/s";
-            this.rate800kRadioButton.UseVisualStyleBackColor = true;
-            this.rate800kRadioButton.CheckedChanged += new System.EventHandler(this.SampleRateRadioButton_CheckedChanged);
+            this.rate10RadioButton.AutoSize = true;
+            this.rate10RadioButton.Location = new System.Drawing.Point(6, 77);
+            this.rate10RadioButton.Name = "radioButton5";
+            this.rate10RadioButton.Size = new System.Drawing.Size(65, 22);
+            this.rate10RadioButton.TabIndex = 3;
+            this.rate10RadioButton.Tag = "10";
+            this.rate10RadioButton.Text = "10/s";
+            this.rate10RadioButton.UseVisualStyleBackColor = true;
+            this.rate10RadioButton.CheckedChanged += new System.EventHandler(this.SampleRateRadioButton_CheckedChanged);
             // 
             // radioButton4
             // 
-            this.rate400kRadioButton.AutoSize = true;
-            this.rate400kRadioButton.Location = new System.Drawing.Point(12, 58);
-            this.rate400kRadioButton.Name = "radioButton4";
-            this.rate400kRadioButton.Size = new System.Drawing.Size(57, 22);
-            this.rate400kRadioButton.TabIndex = 2;
-            this.rate400kRadioButton.Tag = "5";
-            this.rate400kRadioButton.Text = "5/s";
-            this.rate400kRadioButton.UseVisualStyleBackColor = true;
-            this.rate400kRadioButton.CheckedChanged += new System.EventHandler(this.SampleRateRadioButton_CheckedChanged);
+            this.rate5RadioButton.AutoSize = true;
+            this.rate5RadioButton.Location = new System.Drawing.Point(12, 58);
+            this.rate5RadioButton.Name = "radioButton4";
+            this.rate5RadioButton.Size = new System.Drawing.Size(57, 22);
+            this.rate5RadioButton.TabIndex = 2;
+            this.rate5RadioButton.Tag = "5";
+            this.rate5RadioButton.Text = "5/s";
+            this.rate5RadioButton.UseVisualStyleBackColor = true;
+            this.rate5RadioButton.CheckedChanged += new System.EventHandler(this.SampleRateRadioButton_CheckedChanged);
             // 
             // radioButton3
             // 
-            this.rate200kRadioButton.AutoSize = true;
-            this.rate200kRadioButton.Location = new System.Drawing.Point(6, 42);
-            this.rate200kRadioButton.Name = "radioButton3";
-            this.rate200kRadioButton.Size = new System.Drawing.Size(57, 22);
-            this.rate200kRadioButton.TabIndex = 1;
-            this.rate200kRadioButton.Tag = "2";
-            this.rate200kRadioButton.Text = "2/s";
-            this.rate200kRadioButton.UseVisualStyleBackColor = true;
-            this.rate200kRadioButton.CheckedChanged += new System.EventHandler(this.SampleRateRadioButton_CheckedChanged);
+            this.rate2RadioButton.AutoSize = true;
+            this.rate2RadioButton.Location = new System.Drawing.Point(6, 42);
+            this.rate2RadioButton.Name = "radioButton3";
+            this.rate2RadioButton.Size = new System.Drawing.Size(57, 22);
+            this.rate2RadioButton.TabIndex = 1;
+            this.rate2RadioButton.Tag = "2";
+            this.rate2RadioButton.Text = "2/s";
+            this.rate2RadioButton.UseVisualStyleBackColor = true;
+            this.rate2RadioButton.CheckedChanged += new System.EventHandler(this.SampleRateRadioButton_CheckedChanged);
             // 
             // radioButton1
             // 
-            this.rate100kRadioButton.AutoSize = true;
-            this.rate100kRadioButton.Location = new System.Drawing.Point(6, 19);
-            this.rate100kRadioButton.Name = "radioButton1";
-            this.rate100kRadioButton.Size = new System.Drawing.Size(57, 22);
-            this.rate100kRadioButton.TabIndex = 0;
-            this.rate100kRadioButton.Tag = "1";
-            this.rate100kRadioButton.Text = "1/s";
-            this.rate100kRadioButton.UseVisualStyleBackColor = true;
-            this.rate100kRadioButton.CheckedChanged += new System.EventHandler(this.SampleRateRadioButton_CheckedChanged);
+            this.rate1RadioButton.AutoSize = true;
+            this.rate1RadioButton.Location = new System.Drawing.Point(6, 19);
+            this.rate1RadioButton.Name = "radioButton1";
+            this.rate1RadioButton.Size = new System.Drawing.Size(57, 22);
+            this.rate1RadioButton.TabIndex = 0;
+            this.rate1RadioButton.Tag = "1";
+            this.rate1RadioButton.Text = "1/s";
+            this.rate1RadioButton.UseVisualStyleBackColor = true;
+            this.rate1RadioButton.CheckedChanged += new System.EventHandler(this.SampleRateRadioButton_CheckedChanged);
             // 
             // AdvancedChannelSelectionPage
             // 
