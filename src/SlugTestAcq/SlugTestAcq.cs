@@ -22,13 +22,13 @@ namespace SlugTestAcq
         string filePath;
         bool recording;
         DataLogger dataLogger;
-        DigitalIO.PressureRegulator operationMode;
+        DigitalIO.PressureRegulator regulator;
         private SlugTestUnits slugTestUnits;
         private bool autoScaled;
         private bool wasRecording;
         private AnnotationLine rightBoundAnnotation;
-        private GraphLine redAnnotationLine;
-        private GraphLine blueAnnotationLine;
+        private GraphLine redLine;
+        private GraphLine blueLine;
         #endregion Private Fields
 
         #region Controls
@@ -36,7 +36,7 @@ namespace SlugTestAcq
         private System.ComponentModel.IContainer components;
         private BackgroundWorker backgroundWorker;
         private SingleLineGraph graph;
-        private SerialSensor seriesFrequency;
+        private SerialSensor serialSensor;
         private Button beginButton;
         private Button startButton;
         private ValueDisplay hourBox;
@@ -52,7 +52,7 @@ namespace SlugTestAcq
         private ToolStripMenuItem unitsMenu;
         private ToolStripMenuItem feetMenu;
         private ToolStripMenuItem metersMenu;
-        private Button recordButton;
+        private Button refreshButton;
         private ToolStripMenuItem helpMenu;
         private ToolStripMenuItem aboutMenu;
         #endregion Controls
@@ -91,8 +91,8 @@ namespace SlugTestAcq
                 started = value;
                 filenameTextBox.Enabled = !autoNumber;
                 filenameLabel.Left = filenameTextBox.Left - filenameLabel.Width;
-                redAnnotationLine.Clear();
-                blueAnnotationLine.Clear();
+                redLine.Clear();
+                blueLine.Clear();
                 graph.ClearAnnotations();
                 // Every start or stop clears both lines and all annotations. It then adds a bound
                 // open on both sides, so the first switch in ControllerDataPointCreated closes
@@ -105,11 +105,11 @@ namespace SlugTestAcq
                     // The stored points are only cleared when a session starts, so a unit change
                     // after a stop can still redraw the last session.
                     graphData.Clear();
-                    seriesFrequency.StartRecording();
+                    serialSensor.StartRecording();
                 }
                 else
                 {
-                    seriesFrequency.StopRecording();
+                    serialSensor.StopRecording();
                 }
             }
         }
@@ -179,15 +179,15 @@ namespace SlugTestAcq
                 {
                     if (data.Recorded)
                     {
-                        redAnnotationLine[data.Time] = value == SlugTestUnits.Feet ? data.Feet : data.Meters;
+                        redLine[data.Time] = value == SlugTestUnits.Feet ? data.Feet : data.Meters;
                     }
                     else
                     {
-                        blueAnnotationLine[data.Time] = value == SlugTestUnits.Feet ? data.Feet : data.Meters;
+                        blueLine[data.Time] = value == SlugTestUnits.Feet ? data.Feet : data.Meters;
                     }
                     if (data.Recorded != wasRecorded)
                     {
-                        (data.Recorded ? blueAnnotationLine : redAnnotationLine)[data.Time] = value == SlugTestUnits.Feet ? data.Feet : data.Meters;
+                        (data.Recorded ? blueLine : redLine)[data.Time] = value == SlugTestUnits.Feet ? data.Feet : data.Meters;
                         wasRecorded = data.Recorded;
                     }
                 }
@@ -209,14 +209,14 @@ namespace SlugTestAcq
             InitializeComponent();
             InitializeGraph();
             dataLogger = new DataLogger();
-            seriesFrequency.Frequency = 10;
-            operationMode = DigitalIO.PressureRegulator.PR1;
-            redAnnotationLine = graph.GraphLines.Add();
-            redAnnotationLine.LineColor = Color.Red;
-            blueAnnotationLine = graph.GraphLines.Add();
-            blueAnnotationLine.LineColor = Color.Blue;
-            seriesFrequency.DeviceFound += device_Connected;
-            seriesFrequency.DeviceNotFound += device_ConnectionFailed;
+            serialSensor.Frequency = 10;
+            regulator = DigitalIO.PressureRegulator.PR1;
+            redLine = graph.GraphLines.Add();
+            redLine.LineColor = Color.Red;
+            blueLine = graph.GraphLines.Add();
+            blueLine.LineColor = Color.Blue;
+            serialSensor.DeviceFound += device_Connected;
+            serialSensor.DeviceNotFound += device_ConnectionFailed;
             RefreshDevices();
         }
 
@@ -281,15 +281,15 @@ namespace SlugTestAcq
         /// </summary>
         private void device_ConnectionFailed(object sender, EventArgs e)
         {
-            if (recordButton.InvokeRequired)
+            if (refreshButton.InvokeRequired)
             {
-                recordButton.Invoke(new Action(() => recordButton.Enabled = true));
+                refreshButton.Invoke(new Action(() => refreshButton.Enabled = true));
             }
             else
             {
-                recordButton.Enabled = true;
+                refreshButton.Enabled = true;
             }
-            // Enabling the button here runs RecordButton_EnabledChanged, which puts it back in its
+            // Enabling the button here runs RefreshButton_EnabledChanged, which puts it back in its
             // retry state before the message is shown.
             MessageBox.Show(StringTable.Get(168));
         }
@@ -304,13 +304,13 @@ namespace SlugTestAcq
             {
                 startButton.Enabled = true;
             }
-            if (recordButton.InvokeRequired)
+            if (refreshButton.InvokeRequired)
             {
-                recordButton.Invoke(new Action(() => recordButton.Visible = false));
+                refreshButton.Invoke(new Action(() => refreshButton.Visible = false));
             }
             else
             {
-                recordButton.Visible = false;
+                refreshButton.Visible = false;
             }
         }
 
@@ -328,7 +328,7 @@ namespace SlugTestAcq
             // zero.
             var adjustedY = e.Y - zeroValue;
 
-            var data = operationMode.DigitalToPressure(e.X, adjustedY, recording);
+            var data = regulator.DigitalToPressure(e.X, adjustedY, recording);
             readingBox.Value = data.Reading.ToString(StringTable.Get(260));
             inFeetBox.Value = data.Feet.ToString(StringTable.Get(268));
             inMetersBox.Value = data.Meters.ToString(StringTable.Get(276));
@@ -337,8 +337,8 @@ namespace SlugTestAcq
             graphData.Add(data);
             // Points taken while recording go to the red line and all others to the blue line, so
             // a recorded stretch stands out from the live trace.
-            var currentLine = recording ? redAnnotationLine : blueAnnotationLine;
-            var opposite = recording ? blueAnnotationLine : redAnnotationLine;
+            var currentLine = recording ? redLine : blueLine;
+            var opposite = recording ? blueLine : redLine;
             currentLine.Add(e.X, Units == SlugTestUnits.Feet ? data.Feet : data.Meters);
             // On the first point after recording starts or stops, the line that was being fed gets
             // this same point and then a NaN just past it. This ends its segment at the switch, so
@@ -421,13 +421,13 @@ namespace SlugTestAcq
                 var path = Path.Combine(Directory, filenameTextBox.Text);
                 // Recording only starts if the data logger could open the file. If it couldn't,
                 // Recording is set to false, and that also moves the file number on.
-                Recording = dataLogger.Start(path, seriesFrequency.Frequency, operationMode);
+                Recording = dataLogger.Start(path, serialSensor.Frequency, regulator);
             }
         }
 
         protected override void OnClosed(EventArgs e)
         {
-            seriesFrequency.Dispose();
+            serialSensor.Dispose();
             base.OnClosed(e);
         }
 
@@ -443,14 +443,14 @@ namespace SlugTestAcq
             }
             // The setup dialog shares the live device. Cancelling it leaves the session stopped
             // and the previous settings as they were.
-            using (var setup = new Wizard.SlugTestSetup(seriesFrequency, false))
+            using (var setup = new Wizard.SlugTestSetup(serialSensor, false))
             {
                 if (setup.ShowDialog() == DialogResult.Cancel)
                 {
                     return;
                 }
-                seriesFrequency.Frequency = setup.Frequency;
-                operationMode = setup.Sensor;
+                serialSensor.Frequency = setup.Frequency;
+                regulator = setup.Sensor;
                 Directory = setup.FilePath;
                 statusFilename = setup.FileName;
                 filenameTextBox.Text = statusFilename;
@@ -505,25 +505,25 @@ namespace SlugTestAcq
         {
             // Disabling the button first shows the connecting state until a connect or fail event
             // enables it again.
-            recordButton.Enabled = false;
-            seriesFrequency.ConfigurePort();
+            refreshButton.Enabled = false;
+            serialSensor.ConfigurePort();
         }
 
         /// <summary>
         /// Handles the <see cref="Control.EnabledChanged"/> event.
         /// </summary>
-        private void RecordButton_EnabledChanged(object sender, EventArgs e)
+        private void RefreshButton_EnabledChanged(object sender, EventArgs e)
         {
-            if (recordButton.Enabled)
+            if (refreshButton.Enabled)
             {
-                recordButton.Text = StringTable.Get(284);
-                recordButton.BackColor = SystemColors.Highlight;
+                refreshButton.Text = StringTable.Get(284);
+                refreshButton.BackColor = SystemColors.Highlight;
             }
             else
             {
-                recordButton.BackColor = Color.Red;
-                recordButton.Text = StringTable.Get(302);
-                recordButton.ForeColor = Color.White;
+                refreshButton.BackColor = Color.Red;
+                refreshButton.Text = StringTable.Get(302);
+                refreshButton.ForeColor = Color.White;
             }
         }
 
@@ -571,12 +571,12 @@ namespace SlugTestAcq
             unitsMenu = new ToolStripMenuItem();
             feetMenu = new ToolStripMenuItem();
             metersMenu = new ToolStripMenuItem();
-            recordButton = new Button();
+            refreshButton = new Button();
             readingBox = new ValueDisplay();
             inFeetBox = new ValueDisplay();
             inMetersBox = new ValueDisplay();
             hourBox = new ValueDisplay();
-            seriesFrequency = new SerialSensor(components);
+            serialSensor = new SerialSensor(components);
             helpMenu = new ToolStripMenuItem();
             aboutMenu = new ToolStripMenuItem();
             ((ISupportInitialize)fileSystemWatcher).BeginInit();
@@ -725,18 +725,18 @@ namespace SlugTestAcq
             metersMenu.Size = new Size(112, 22);
             metersMenu.Text = StringTable.Get(1066);
             metersMenu.Click += MeasureInMetersButton_Click;
-            recordButton.Anchor = AnchorStyles.None;
-            recordButton.BackColor = SystemColors.Highlight;
-            recordButton.Font = new Font(StringTable.Get(1082), 26.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
-            recordButton.ForeColor = SystemColors.Window;
-            recordButton.Location = new Point(242, 152);
-            recordButton.Name = StringTable.Get(1126);
-            recordButton.Size = new Size(290, 84);
-            recordButton.TabIndex = 11;
-            recordButton.Text = StringTable.Get(1158);
-            recordButton.UseVisualStyleBackColor = false;
-            recordButton.EnabledChanged += RecordButton_EnabledChanged;
-            recordButton.Click += RefreshButton_Click;
+            refreshButton.Anchor = AnchorStyles.None;
+            refreshButton.BackColor = SystemColors.Highlight;
+            refreshButton.Font = new Font(StringTable.Get(1082), 26.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
+            refreshButton.ForeColor = SystemColors.Window;
+            refreshButton.Location = new Point(242, 152);
+            refreshButton.Name = StringTable.Get(1126);
+            refreshButton.Size = new Size(290, 84);
+            refreshButton.TabIndex = 11;
+            refreshButton.Text = StringTable.Get(1158);
+            refreshButton.UseVisualStyleBackColor = false;
+            refreshButton.EnabledChanged += RefreshButton_EnabledChanged;
+            refreshButton.Click += RefreshButton_Click;
             readingBox.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             readingBox.Location = new Point(703, 27);
             readingBox.Name = StringTable.Get(1176);
@@ -761,8 +761,8 @@ namespace SlugTestAcq
             hourBox.Size = new Size(152, 56);
             hourBox.TabIndex = 3;
             hourBox.Title = StringTable.Get(1352);
-            seriesFrequency.Frequency = 0;
-            seriesFrequency.PointAveraged += new EventHandler<PointF>(ControllerDataPointCreated);
+            serialSensor.Frequency = 0;
+            serialSensor.PointAveraged += new EventHandler<PointF>(ControllerDataPointCreated);
             helpMenu.DropDownItems.AddRange(new ToolStripItem[] { aboutMenu });
             helpMenu.Name = StringTable.Get(1376);
             helpMenu.Size = new Size(44, 20);
@@ -774,7 +774,7 @@ namespace SlugTestAcq
             AutoScaleDimensions = new SizeF(6f, 13f);
             AutoScaleMode = AutoScaleMode.Font;
             ClientSize = new Size(857, 438);
-            Controls.Add(recordButton);
+            Controls.Add(refreshButton);
             Controls.Add(menuStrip);
             Controls.Add(filenameTextBox);
             Controls.Add(filenameLabel);

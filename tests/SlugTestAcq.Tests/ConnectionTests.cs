@@ -18,7 +18,7 @@ public class ConnectionTests
 		using (var logger = new Logger())
 		using (var form = new SlugTestAcq.SlugTestAcq())
 		{
-			var connect = Kit.Get<Button>(form, "recordButton");
+			var connect = Kit.Get<Button>(form, "refreshButton");
 			Assert.False(connect.Enabled);
 			Assert.Equal("302", connect.Text);
 			form.Show();
@@ -56,8 +56,8 @@ public class ConnectionTests
 			Kit.Point(form, 2f, 0.4f);
 			Kit.Set(form, "Recording", false);
 			Kit.Point(form, 3f, 0.5f);
-			var blue = Kit.Get<GraphLine>(form, "blueAnnotationLine");
-			var red = Kit.Get<GraphLine>(form, "redAnnotationLine");
+			var blue = Kit.Get<GraphLine>(form, "blueLine");
+			var red = Kit.Get<GraphLine>(form, "redLine");
 			var data = Kit.Get<List<PressureRefs>>(form, "graphData");
 
 			// The point after each record switch stands on both lines; no point keeps the old unit.
@@ -69,7 +69,7 @@ public class ConnectionTests
 
 			form.Started = false;
 			// Stopping ends the device's averaging and clears the lines, but keeps the points.
-			Assert.False(Kit.Get<bool>(Kit.Get<SerialSensor>(form, "seriesFrequency"), "recording"));
+			Assert.False(Kit.Get<bool>(Kit.Get<SerialSensor>(form, "serialSensor"), "recording"));
 			Assert.Empty(blue.GetPoints());
 
 			Kit.Click(form, "MeasureInFeetButton_Click");

@@ -33,7 +33,7 @@ public class SessionTests
 			Assert.Equal("PR-2", wizard.Sensor.Name);
 			Assert.True(next.Enabled && !finish.Enabled && !back.Enabled);
 			Kit.Get<RadioButton>(page(), "channel1RadioButton").Checked = true;
-			Kit.Get<RadioButton>(page(), "rate200kRadioButton").Checked = true;
+			Kit.Get<RadioButton>(page(), "rate2RadioButton").Checked = true;
 			Assert.Equal("PR-1", wizard.Sensor.Name);
 			Assert.Equal(2, wizard.Frequency);
 
@@ -71,7 +71,7 @@ public class SessionTests
 		using (var form = Kit.ConnectedForm())
 		{
 			Kit.Set(form, "zeroValue", 0.25f);
-			Kit.Set(form, "operationMode", PressureRegulator.PR2);
+			Kit.Set(form, "regulator", PressureRegulator.PR2);
 			form.Started = true;
 			Kit.Point(form, 2f, 1.25f);
 
@@ -79,7 +79,7 @@ public class SessionTests
 			var data = Kit.Get<List<PressureRefs>>(form, "graphData").Single();
 			Assert.Equal(new[] { 2f, 1f, expected.Feet, expected.Meters }, new[] { data.Time, data.Reading, data.Feet, data.Meters });
 			Assert.False(data.Recorded);
-			Assert.Equal(data.Feet, Kit.Get<GraphLine>(form, "blueAnnotationLine").GetPoints().Single().Y);
+			Assert.Equal(data.Feet, Kit.Get<GraphLine>(form, "blueLine").GetPoints().Single().Y);
 
 			Kit.Point(form, 400f, 1.25f);
 			var x = Kit.Get<SingleLineGraph>(form, "graph").XAxis;
